@@ -1,0 +1,43 @@
+using System.Text;
+
+namespace Aufgaben.Tools
+{
+    /// <summary>
+    /// Concatenates name=value pairs onto the fixed base URL; values are not URL-encoded, so spaces
+    /// or '&amp;' in a value land in the query as they are.
+    /// </summary>
+    public class AufgabenStatisticsUrlBuilder
+    {
+        #region Private Fields
+
+        private const string baseUrl = "https://www.stats-server.example/appstatistics/AufgabenStatistics.php";
+        private readonly StringBuilder _stringBuilder;
+
+        #endregion Private Fields
+
+        #region Public Constructors
+
+        public AufgabenStatisticsUrlBuilder()
+        {
+            _stringBuilder = new StringBuilder(baseUrl).Append("?");
+        }
+
+        #endregion Public Constructors
+
+        #region Public Methods
+
+        public void AddData(string variableName, object value)
+        {
+            // Every pair ends with '&'; ToString trims the last one, e.g. "?a=1&b=2&" becomes
+            // "?a=1&b=2".
+            _stringBuilder.Append($"{variableName}={value}&");
+        }
+
+        public override string ToString()
+        {
+            return _stringBuilder.ToString().TrimEnd('&');
+        }
+
+        #endregion Public Methods
+    }
+}
