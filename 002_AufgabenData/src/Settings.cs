@@ -14,8 +14,8 @@ using Calravex.Utils;
 using Calravex.Utils.Application;
 using Calravex.Utils.Gui.WinForms;
 using Calravex.Utils.Logging;
-using Calravex.Utils.OpenFolderDialog;
 using Calravex.Utils.Types;
+using SelectedFilterOptions = Aufgaben.Data.Filtertypes;
 using Microsoft.Win32;
 
 namespace Aufgaben.Data;
@@ -173,7 +173,7 @@ public class Settings
     public int CurrentSortColumn;
     public bool HideTasksWithAlarm;
     public List<string> Kategorien;
-    public Logger.LogLevel LogLevel = Logger.LogLevel.Warning;
+    public Logger.LogLevel LogLevel = Logger.LogLevel.Warn;
     public int SelectedFilter;
     public SelectedFilterOptions SelectedFilterOption;
     public int SettingsVersion;
@@ -253,17 +253,12 @@ public class Settings
     /// </summary>
     public static void MoveDataPath()
     {
-        var folderSelectDialog = new FolderSelectDialog
-        {
-            Title = "Neues Verzeichnis für die Aufgaben-Daten wählen"
-        };
-
-        if (folderSelectDialog.ShowDialog())
+        if (OpenFolderDialog.ShowDialog("Neues Verzeichnis für die Aufgaben-Daten wählen"))
         {
             var dataPath = GetDataPath();
             // A subfolder "Aufgaben" is always created under the chosen folder, so the chosen
             // folder itself is never deleted or filled directly.
-            var newDataPath = Path.Combine(folderSelectDialog.FileName, "Aufgaben");
+            var newDataPath = Path.Combine(OpenFolderDialog.SelectedFolder, "Aufgaben");
 
             try
             {

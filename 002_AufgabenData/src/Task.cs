@@ -272,7 +272,7 @@ namespace Aufgaben.Data
 
             buffer.TaskID = Settings.Instance.GetNewTaskId();
             buffer.RecurrenceData = null;
-            var next = RecurrenceData.CalculateNext(this.DueDate, fromDueDate: true);
+            var next = RecurrenceData.CalculateNext(this.DueDate);
             // The shift is measured on dates only, so with a due date of the 10th and next on the
             // 17th, deltaDays is 7 and begin and alert move 7 days too.
             int deltaDays = (int)next.Date.Subtract(this.DueDate.Date).TotalDays;

@@ -169,16 +169,16 @@ namespace Aufgaben.Data
 		/// </summary>
 		public static Task GetNextTaskFromRecurrence(Task task)
 		{
-			var next = task.RecurrenceData.CalculateNext(task.DueDate, fromDueDate: true);
+			var next = task.RecurrenceData.CalculateNext(task.DueDate);
 			int deltaDays = (int)next.Subtract(task.DueDate.Date).TotalDays;
 
 			if (task.HasAlert)
 			{
-				// If the shifted alert would already be in the past, the next date is computed
-				// with fromDueDate false instead.
+				// If the shifted alert would already be in the past, the next date is counted on
+				// past today instead.
 				if (task.Alert.AlertTime.AddDays(deltaDays) < DateTime.Now)
 				{
-					next = task.RecurrenceData.CalculateNext(task.DueDate, fromDueDate: false);
+					next = Recurrence.CalculateNext(task.DueDate, task.RecurrenceData);
 					deltaDays = (int)next.Subtract(task.DueDate.Date).TotalDays;
 				}
 			}
@@ -186,7 +186,7 @@ namespace Aufgaben.Data
 			{
 				if (next.Date.Equals(DateTime.Today))
 				{
-					next = task.RecurrenceData.CalculateNext(task.DueDate, fromDueDate: false);
+					next = Recurrence.CalculateNext(task.DueDate, task.RecurrenceData);
 					deltaDays = (int)next.Subtract(task.DueDate.Date).TotalDays;
 				}
 			}
@@ -334,20 +334,20 @@ namespace Aufgaben.Data
 		public static void UpdateAlarmIndicatorCell(DataGridViewImageCell cell, Task task, int newWidth = 0)
 		{
 			string info = string.Empty;
-			cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.EmptyImage);
+			cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.Empty);
 			if (task.RecurrenceData != null && task.HasEnabledAlertOrSnoozedAlert)
 			{
 				info = task.GetRecurrenceInfoForTooltip() + ", " + task.GetAlarmInfoForTooltip();
-				cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.AlarmRecurrenceImage, newWidth);
+				cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.BellRepeat, newWidth);
 			}
 			else if (task.HasEnabledAlertOrSnoozedAlert)
 			{
-				cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.AlarmImage, newWidth);
+				cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.Bell, newWidth);
 				info = task.GetAlarmInfoForTooltip();
 			}
 			else if (task.RecurrenceData != null)
 			{
-				cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.RecurrenceImage, newWidth);
+				cell.Value = Aufgaben.Images.ImageProvider.GetImage(Images.Images.Repeat, newWidth);
 				info = task.GetRecurrenceInfoForTooltip();
 			}
 

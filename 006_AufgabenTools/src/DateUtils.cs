@@ -21,7 +21,7 @@ namespace Aufgaben.Tools
         /// Moves forward to the last day of the month and keeps the time of day, e.g. 14 Feb 2023
         /// gives 28 Feb 2023.
         /// </summary>
-        public static DateTime GetEndOfMonth(DateTime date)
+        public static DateTime GetEndOfMonth(this DateTime date)
         {
             DateTime result = date;
             while (result.Day < DateTime.DaysInMonth(date.Year, date.Month))
@@ -32,7 +32,7 @@ namespace Aufgaben.Tools
         /// <summary>
         /// Weeks end on Sunday; a Sunday input is returned unchanged.
         /// </summary>
-        public static DateTime GetEndOfWeek(DateTime date)
+        public static DateTime GetEndOfWeek(this DateTime date)
         {
             DateTime result = date;
             while (result.DayOfWeek != DayOfWeek.Sunday)
@@ -76,7 +76,7 @@ namespace Aufgaben.Tools
             return dayOfWeek < last;
         }
 
-        public static string RelativeDateTextEx(DateTime date, int displayType)
+        public static string RelativeDateTextEx(this DateTime date, int displayType)
         {
             string timeText = string.Empty;
             // Midnight and 23:59 mean "no time set", so no time text is shown.

@@ -101,6 +101,23 @@ namespace Aufgaben.Tools
             return weekendDays.Contains(date.DayOfWeek);
         }
 
+        public static bool IsWeekendDay(this DayOfWeek dayOfWeek)
+        {
+            return weekendDays.Contains(dayOfWeek);
+        }
+
+        /// <summary>
+        /// The first day after date that is not a weekend day; the time of day is kept.
+        /// </summary>
+        public static DateTime GetNextWorkDay(this DateTime date)
+        {
+            do
+            {
+                date = date.AddDays(1);
+            } while (date.IsWeekend());
+            return date;
+        }
+
         public static DateTime LastDayInMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, date.DaysInMonth(), date.Hour, date.Minute, date.Second);

@@ -1,9 +1,9 @@
 namespace Calravex.Utils.Multimedia
 {
-    using System;
-    using System.Speech.Synthesis;
-    using System.Globalization;
-    using System.Linq;
+    using global::System;
+    using global::System.Speech.Synthesis;
+    using global::System.Globalization;
+    using global::System.Linq;
 
     public class TextToSpeech : IDisposable
     {

@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Builds all assemblies and the tests, then runs every test with xunit's console runner under Mono
+# inside Xvfb. Extra arguments go to the runner (e.g. -method Aufgaben.Tests.SmokeTests.*).
+set -eu
+cd "$(dirname "$0")/.."
+dotnet build tests/Aufgaben.Tests.csproj -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# Mono keeps HKEY_CURRENT_USER under $HOME/.mono: a fresh HOME keeps the tests away from the
+# user's own registry and data folder.
+export HOME="$(mktemp -d)"
+bash stubs/seed-registry.sh
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none "$@"
