@@ -320,7 +320,7 @@ namespace Aufgaben
             }
             catch (Exception ex)
             {
-                Logger.Instance.Exception(Logger.LogLevel.Warning, "unkritische Exception beim Beenden", ex);
+                Logger.Instance.Exception(Logger.LogLevel.Warn, "unkritische Exception beim Beenden", ex);
             }
         }
 

@@ -1,4 +1,3 @@
-using Aufgaben.Controller;
 using Aufgaben.Data;
 using Aufgaben.Dialogs;
 using Aufgaben.Geburtstagsliste;
@@ -217,7 +216,7 @@ namespace Aufgaben
             // Every call runs a silent update check, including calls that only bring an existing
             // list to the front.
             UpdateCheck updateCheck = new UpdateCheck(trayFormInstance);
-            updateCheck.CheckForUpdate(silent: true);
+            updateCheck.CheckForUpdate(isAutoCheck: true);
         }
 
         public static void ShowTrayPopup()
@@ -374,7 +373,7 @@ namespace Aufgaben
                 }
                 catch (Exception ex)
                 {
-                    Logger.Instance.Exception(Logger.LogLevel.ERROR, "Exception beim Löschen: " + fileName, ex);
+                    Logger.Instance.Exception(Logger.LogLevel.Error, "Exception beim Löschen: " + fileName, ex);
                     retryCounter++;
                     Thread.Sleep(2000);
                 }

@@ -205,7 +205,7 @@ namespace Aufgaben
 			task.RecurrenceData = new Recurrence();
 			task.RecurrenceData.CalculateNextAlertFromToday = true;
 			task.RecurrenceData.RecurrenceInterval = interval;
-			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.Daily;
+			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceDaily;
 			task.Title = $"Test tägliche Wiederholung Intervall = {interval}";
 			return task;
 		}
@@ -216,7 +216,7 @@ namespace Aufgaben
 			task.RecurrenceData = new Recurrence();
 			task.RecurrenceData.CalculateNextAlertFromToday = true;
 			task.RecurrenceData.RecurrenceInterval = interval;
-			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.WeeklyByDays;
+			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceWeekly;
 			task.RecurrenceData.WeekDays = weekdays.ToList();
 			task.Title = "Test wöchentliche Wiederholung " + task.GetRecurrenceInfoForTooltip();
 			return task;
@@ -228,7 +228,7 @@ namespace Aufgaben
 			task.RecurrenceData = new Recurrence();
 			task.RecurrenceData.CalculateNextAlertFromToday = true;
 			task.RecurrenceData.RecurrenceInterval = interval;
-			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.Workdaily;
+			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceWorkDay;
 			task.Title = $"Test arbeitstägliche Wiederholung Intervall = {interval}";
 			return task;
 		}
@@ -246,7 +246,7 @@ namespace Aufgaben
 				URI = @"c:\programme\datensicherung.bat"
 			});
 			task.RecurrenceData = new Recurrence();
-			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.WeeklyByDays;
+			task.RecurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceWeekly;
 			// The recurrence gets its weekday from the due date, so the due date must be set
 			// before this line.
 			task.RecurrenceData.WeekDays.Add(task.DueDate.DayOfWeek);
@@ -262,8 +262,8 @@ namespace Aufgaben
 			var task = CreateSimpleTestTask("Gelber Sack Abholung", "Haushalt");
 			task.RecurrenceData = new Recurrence()
 			{
-				RecurrenceType = Recurrence.RecurrenceTypes.Special,
-				SpecialRecurrenceDay = Recurrence.SpecialRecurrenceDays.Freitag,
+				RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceMonthly2,
+				SpecialRecurrenceDay = Recurrence.SpecialRecurrenceDays.Friday,
 				NthSpecialDayInMonth = 2,
 				RecurrenceInterval = 1
 			};

@@ -44,7 +44,7 @@ namespace Aufgaben.Dialogs
                 // A null form fails at Screen.FromControl and lands here, so the name lookup must
                 // not dereference it.
                 var windowName = form is null ? "{object is null}" : form.Name;
-                Logger.Instance.Exception(Logger.LogLevel.MESSAGE, "Fehler beim Setzen der Position für Fenster: " + windowName, ex);
+                Logger.Instance.Exception(Logger.LogLevel.Info, "Fehler beim Setzen der Position für Fenster: " + windowName, ex);
             }
         }
     }

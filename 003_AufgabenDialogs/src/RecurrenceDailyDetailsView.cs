@@ -48,7 +48,7 @@ namespace Aufgaben.Dialogs
 
             // create recurrence data object
             recurrenceData = new Recurrence();
-            recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.Day;
+            recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceDaily;
             recurrenceData.RecurrenceInterval = 1;
         }
 
@@ -85,7 +85,7 @@ namespace Aufgaben.Dialogs
                 SetControlsEnabled(true);
                 if (!_isInitializing)
                 {
-                    recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.Day;
+                    recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceDaily;
                     // Switching modes takes the interval from that mode's spinner, e.g. daily 5
                     // and workday 2: choosing workday sets the interval to 2.
                     recurrenceData.RecurrenceInterval = (int)numericUpDownDailyFrequency.Value;
@@ -100,7 +100,7 @@ namespace Aufgaben.Dialogs
                 SetControlsEnabled(false);
                 if (!_isInitializing)
                 {
-                    recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.Weekday;
+                    recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceWorkDay;
                     recurrenceData.RecurrenceInterval = (int)numericUpDownWorkDayFrequency.Value;
                 }
             }
@@ -160,7 +160,7 @@ namespace Aufgaben.Dialogs
                 recurrenceData.RecurrenceType = value.RecurrenceType;
 
                 // enable/disable controls according to data
-                if (recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.Day)
+                if (recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.RecurrenceDaily)
                 {
                     radioButtonEveryDay.Checked = true;
 

@@ -36,7 +36,7 @@ namespace Aufgaben.Dialogs {
 
             // NthSpecialDayInMonth 0 matches the first entry of the position list.
             recurrenceData = new Recurrence {
-                RecurrenceType = Recurrence.RecurrenceTypes.EveryMonth,
+                RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceMonthly1,
                 RecurrenceInterval = 1,
                 SpecialRecurrenceDay = Recurrence.SpecialRecurrenceDays.Workday,
                 NthSpecialDayInMonth = 0,
@@ -59,7 +59,7 @@ namespace Aufgaben.Dialogs {
                 break;
 
                 case 1:
-                recurrenceData.SpecialRecurrenceDay = Recurrence.SpecialRecurrenceDays.Weekendday;
+                recurrenceData.SpecialRecurrenceDay = Recurrence.SpecialRecurrenceDays.WeekendDay;
                 break;
 
                 case 2:
@@ -116,11 +116,11 @@ namespace Aufgaben.Dialogs {
         /// </summary>
         private void SetGUIControlsEnabled(bool everyMonth) {
             if (everyMonth) {
-                recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.EveryMonth;
+                recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceMonthly1;
                 labelEvery1.ForeColor = SystemColors.ControlText;
                 labelEvery2.ForeColor = SystemColors.GrayText;
             } else {
-                recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.SpecialWeekday;
+                recurrenceData.RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceMonthly2;
                 labelEvery1.ForeColor = SystemColors.GrayText;
                 labelEvery2.ForeColor = SystemColors.ControlText;
             }
@@ -148,12 +148,12 @@ namespace Aufgaben.Dialogs {
 
                 // For any other type only the interval and type are taken over. No radio button or
                 // value control is updated.
-                if ((recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.EveryMonth) || (recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.SpecialWeekday)) {
+                if ((recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.RecurrenceMonthly1) || (recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.RecurrenceMonthly2)) {
                     recurrenceData.DayInMonth = value.DayInMonth;
                     recurrenceData.NthSpecialDayInMonth = value.NthSpecialDayInMonth;
                     recurrenceData.SpecialRecurrenceDay = value.SpecialRecurrenceDay;
 
-                    if (recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.SpecialWeekday) {
+                    if (recurrenceData.RecurrenceType == Recurrence.RecurrenceTypes.RecurrenceMonthly2) {
                         radioButtonEveryNthSpecialDayInMonth.Checked = true;
 
                         switch (recurrenceData.SpecialRecurrenceDay) {
@@ -161,7 +161,7 @@ namespace Aufgaben.Dialogs {
                             comboBoxValue.SelectedIndex = 0;
                             break;
 
-                            case Recurrence.SpecialRecurrenceDays.Weekendday:
+                            case Recurrence.SpecialRecurrenceDays.WeekendDay:
                             comboBoxValue.SelectedIndex = 1;
                             break;
 

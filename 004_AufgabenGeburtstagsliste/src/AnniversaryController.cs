@@ -151,11 +151,11 @@ namespace Aufgaben.Geburtstagsliste
         {
             switch (anniversaryType)
             {
-                case AnniversaryTypes.Obit: return ImageProvider.GetImage(Images.Images.GeburtstagsListe_Todestag);
-                case AnniversaryTypes.WeddingAnniversary: return ImageProvider.GetImage(Images.Images.GeburtstagsListe_Hochzeitstag);
-                case AnniversaryTypes.Anniversary: return ImageProvider.GetImage(Images.Images.GeburtstagsListe_Jubilaeum);
-                case AnniversaryTypes.NameDay: return ImageProvider.GetImage(Images.Images.GeburtstagsListe_Namenstag);
-                default: return ImageProvider.GetImage(Images.Images.GeburtstagsListe_Geburtstag);
+                case AnniversaryTypes.Obit: return ImageProvider.GetImage(Images.Images.Todestag16);
+                case AnniversaryTypes.WeddingAnniversary: return ImageProvider.GetImage(Images.Images.Hochzeitstag16);
+                case AnniversaryTypes.Anniversary: return ImageProvider.GetImage(Images.Images.Jubilaeum16);
+                case AnniversaryTypes.NameDay: return ImageProvider.GetImage(Images.Images.Namenstag16);
+                default: return ImageProvider.GetImage(Images.Images.Geburtstag16);
             }
         }
 
@@ -229,19 +229,19 @@ namespace Aufgaben.Geburtstagsliste
             var icon = Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().Location);
             icon.ToBitmap().Save(Path.Combine(targetPath, "aufgaben.png"), ImageFormat.Png);
 
-            var bitmap = ImageProvider.GetImage(Images.Images.GeburtstagsListe_Geburtstag);
+            var bitmap = ImageProvider.GetImage(Images.Images.Geburtstag16);
             bitmap.Save(Path.Combine(targetPath, "geburtstag.png"), ImageFormat.Png);
 
-            bitmap = ImageProvider.GetImage(Images.Images.GeburtstagsListe_Hochzeitstag);
+            bitmap = ImageProvider.GetImage(Images.Images.Hochzeitstag16);
             bitmap.Save(Path.Combine(targetPath, "hochzeitstag.png"), ImageFormat.Png);
 
-            bitmap = ImageProvider.GetImage(Images.Images.GeburtstagsListe_Todestag);
+            bitmap = ImageProvider.GetImage(Images.Images.Todestag16);
             bitmap.Save(Path.Combine(targetPath, "todestag.png"), ImageFormat.Png);
 
-            bitmap = ImageProvider.GetImage(Images.Images.GeburtstagsListe_Jubilaeum);
+            bitmap = ImageProvider.GetImage(Images.Images.Jubilaeum16);
             bitmap.Save(Path.Combine(targetPath, "jubilaeum.png"), ImageFormat.Png);
 
-            bitmap = ImageProvider.GetImage(Images.Images.GeburtstagsListe_Namenstag);
+            bitmap = ImageProvider.GetImage(Images.Images.Namenstag16);
             bitmap.Save(Path.Combine(targetPath, "namenstag.png"), ImageFormat.Png);
         }
 

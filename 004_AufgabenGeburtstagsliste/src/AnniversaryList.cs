@@ -271,7 +271,7 @@ namespace Aufgaben.Geburtstagsliste
                 catch (Exception ex)
                 {
                     sr.Close();
-                    Logger.Instance.Exception(Logger.LogLevel.FATAL, "Fehler beim Laden der Geburtstage", ex);
+                    Logger.Instance.Exception(Logger.LogLevel.Fatal, "Fehler beim Laden der Geburtstage", ex);
                     MessageBoxFactory.Error("Fehler beim Laden der Geburtstage: " + ex.Message + ".\nOffenbar ist die Speicher-Datei der Geburtstage defekt. Bitte versuchen Sie, die Geburtstage über die Einstellungen wiederherzustellen.", "Fehler");
                     // A file that cannot be read is replaced in memory by defaults. Nothing is
                     // written here, so the broken file stays on disk until the next save.

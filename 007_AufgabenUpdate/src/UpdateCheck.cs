@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Aufgaben.Data;
 using Aufgaben.Tools;
 using Calravex.Utils.Logging;
-using Calravex.Utils.Extensions;
 
 namespace Aufgaben.Update;
 

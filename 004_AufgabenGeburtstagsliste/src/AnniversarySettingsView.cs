@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace Aufgaben.Geburtstagsliste
+{
+    public class AnniversarySettingsView : Form
+    {
+        public AnniversarySettingsView()
+        {
+            throw new NotImplementedException("issue 6");
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Aufgaben.Geburtstagsliste
+{
+    public enum AnniversaryTypes
+    {
+        Birthday,
+        NameDay,
+        WeddingAnniversary,
+        Anniversary,
+        Obit
+    }
+}

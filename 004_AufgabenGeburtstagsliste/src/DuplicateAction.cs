@@ -1,0 +1,9 @@
+namespace Aufgaben.Geburtstagsliste
+{
+    public enum DuplicateAction
+    {
+        Ignorieren,
+        Ersetzen,
+        Neu
+    }
+}
