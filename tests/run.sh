@@ -9,4 +9,5 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # user's own registry and data folder.
 export HOME="$(mktemp -d)"
 bash stubs/seed-registry.sh
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none "$@"
+# -noappdomain: in the runner's own AppDomain Assembly.GetEntryAssembly() is null, which Logger needs.
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none -noappdomain "$@"

@@ -19,9 +19,39 @@ namespace Aufgaben.Dialogs
             throw new NotImplementedException("issue 5");
         }
 
+        /// <summary>
+        /// Asks only for a title and adds a task with the defaults of the settings (see
+        /// EditTaskView.CreateNewTask), then saves the tasks. False on cancel or an empty title.
+        /// </summary>
         public static bool AddSimpleTask()
         {
-            throw new NotImplementedException("issue 4");
+            string title;
+            using (var form = new Form { Name = "SimpleTaskView", Text = "Neue einfache Aufgabe", ClientSize = new System.Drawing.Size(330, 70),
+                       FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterScreen })
+            {
+                var textBoxTitle = new TextBox { Name = "textBoxTitle", Location = new System.Drawing.Point(90, 9), Width = 230 };
+                var buttonOK = new Button { Name = "buttonOK", Text = "OK", DialogResult = DialogResult.OK, Location = new System.Drawing.Point(164, 38) };
+                var buttonCancel = new Button { Name = "buttonCancel", Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(245, 38) };
+                form.Controls.AddRange(new Control[] { new Label { Text = "Titel:", Location = new System.Drawing.Point(8, 12), AutoSize = true }, textBoxTitle, buttonOK, buttonCancel });
+                form.AcceptButton = buttonOK;
+                form.CancelButton = buttonCancel;
+                if (form.ShowDialog() != DialogResult.OK)
+                {
+                    return false;
+                }
+                title = textBoxTitle.Text.Trim();
+            }
+
+            if (title == string.Empty)
+            {
+                return false;
+            }
+
+            var task = EditTaskView.CreateNewTask();
+            task.Title = title;
+            TasksController.AddNewTask(task, true);
+            TasksController.SaveTasks();
+            return true;
         }
 
         public static void EditCategories()
