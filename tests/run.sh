@@ -9,4 +9,6 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # user's own registry and data folder.
 export HOME="$(mktemp -d)"
 bash stubs/seed-registry.sh
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none "$@"
+# -noappdomain: the program's Logger names its file after Assembly.GetEntryAssembly(), which is
+# null inside the runner's own AppDomain.
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none -noappdomain "$@"

@@ -258,7 +258,7 @@ namespace Aufgaben.Data
         public void CreateNewAlert()
         {
             Alert = new AlertData();
-            AlertEnabled = true;
+            Alert.AlertEnabled = true;
         }
 
         /// <summary>

@@ -24,9 +24,18 @@ namespace Aufgaben.Dialogs
             throw new NotImplementedException("issue 4");
         }
 
+        /// <summary>
+        /// Opens the categories dialog; only OK stores its list through Settings.UpdateCategories.
+        /// </summary>
         public static void EditCategories()
         {
-            throw new NotImplementedException("issue 3");
+            using (var view = new EditCategoriesView(Settings.Instance.Kategorien))
+            {
+                if (view.ShowDialog() == DialogResult.OK)
+                {
+                    Settings.Instance.UpdateCategories(view.Categories);
+                }
+            }
         }
     }
 }

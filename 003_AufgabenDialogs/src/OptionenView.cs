@@ -173,6 +173,7 @@ namespace Aufgaben.Dialogs
     private void checkBoxDontRemindCleanDoneTasks_CheckedChanged(object sender, EventArgs e)
     {
       Settings.Instance.NoReminderForCleanupDoneTasks = checkBoxDontRemindCleanDoneTasks.Checked;
+      Settings.Save();
     }
 
     private void checkBoxExitQuestion_CheckedChanged(object sender, EventArgs e)
@@ -305,6 +306,7 @@ namespace Aufgaben.Dialogs
       // the stored setting.
       Settings.Instance.LogLevel = (Logger.LogLevel) comboBoxLogLevel.SelectedIndex;
       Logger.Instance.LoggingLevel = Settings.Instance.LogLevel;
+      Settings.Save();
     }
 
     private void dateTimePickerAbends_ValueChanged(object sender, EventArgs e)
