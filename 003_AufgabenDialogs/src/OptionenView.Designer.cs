@@ -944,7 +944,6 @@ namespace Aufgaben.Dialogs
       this.groupBoxKlebezettelImport.TabIndex = 3;
       this.groupBoxKlebezettelImport.TabStop = false;
       this.groupBoxKlebezettelImport.Text = "Import von Daten aus \"Klebezettel NG\"";
-      this.groupBoxKlebezettelImport.Visible = false;
       // 
       // labelKlebezettelImportInfo
       // 
