@@ -9,4 +9,6 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # user's own registry and data folder.
 export HOME="$(mktemp -d)"
 bash stubs/seed-registry.sh
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none "$@"
+# -noappdomain: the tests run in the runner's own domain, where Assembly.GetEntryAssembly() is set
+# as in the program (an extra domain gives null).
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none -noappdomain "$@"
