@@ -1,6 +1,8 @@
 #!/usr/bin/env bash
 # Builds all assemblies and the tests, then runs every test with xunit's console runner under Mono
-# inside Xvfb. Extra arguments go to the runner (e.g. -method Aufgaben.Tests.SmokeTests.*).
+# inside Xvfb, in the runner's own app domain (the Logger names its file after the entry assembly,
+# which a separate test app domain lacks). Extra arguments go to the runner (e.g. -class
+# Aufgaben.Tests.TasksTests).
 set -eu
 cd "$(dirname "$0")/.."
 dotnet build tests/Aufgaben.Tests.csproj -nologo -v q
@@ -9,4 +11,4 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # user's own registry and data folder.
 export HOME="$(mktemp -d)"
 bash stubs/seed-registry.sh
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none "$@"
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none -appdomains denied "$@"

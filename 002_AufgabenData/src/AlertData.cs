@@ -4,12 +4,12 @@ namespace Aufgaben.Data
 {
     /// <summary>
     /// The reminder of a task: when it is due, whether it is on, and a snooze time that replaces
-    /// AlertTime while AlertIsSnoozed is set.
+    /// AlertTime while AlertIsSnoozed is set. A new alert is on.
     /// </summary>
     public class AlertData
     {
         public DateTime AlertTime { get; set; }
-        public bool AlertEnabled { get; set; }
+        public bool AlertEnabled { get; set; } = true;
         public bool AlertIsSnoozed { get; set; }
         public DateTime SnoozedAlert { get; set; }
 
