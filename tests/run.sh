@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds all assemblies and the tests, then runs every test with xunit's console runner under Mono
-# inside Xvfb. Extra arguments go to the runner (e.g. -method Aufgaben.Tests.SmokeTests.*).
+# inside Xvfb. Extra arguments go to the runner (e.g. -class Aufgaben.Tests.TasksTests).
 set -eu
 cd "$(dirname "$0")/.."
 dotnet build tests/Aufgaben.Tests.csproj -nologo -v q
