@@ -4,9 +4,11 @@
 set -eu
 cd "$(dirname "$0")/.."
 dotnet build tests/Aufgaben.Tests.csproj -nologo -v q
+bash stubs/build.sh bin tests/bin
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 # Mono keeps HKEY_CURRENT_USER under $HOME/.mono: a fresh HOME keeps the tests away from the
 # user's own registry and data folder.
 export HOME="$(mktemp -d)"
 bash stubs/seed-registry.sh
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none "$@"
+# -noappdomain: in the runner's own AppDomain Assembly.GetEntryAssembly() is null, which Logger needs.
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none -noappdomain "$@"

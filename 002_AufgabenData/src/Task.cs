@@ -257,8 +257,8 @@ namespace Aufgaben.Data
 
         public void CreateNewAlert()
         {
-            Alert = new AlertData();
-            AlertEnabled = true;
+            // Set on the AlertData itself: the AlertEnabled setter drops the value while AlertTime is unset.
+            Alert = new AlertData { AlertEnabled = true };
         }
 
         /// <summary>
