@@ -242,6 +242,7 @@ namespace Aufgaben
                 newTask.DueDate = newTask.Alert.AlertTime;
                 TasksController.Tasks.Add(newTask);
                 TasksController.SaveTasks();
+                MainController.RefreshAufgabenListe();
                 // The message uses the template's Value and Unit, not Minutes.
                 var alarmMessageString = $"in {quickAlarmTemplate.Value} {quickAlarmTemplate.Unit}";
                 SelfDisappearingInfoPanelView.ShowInfo("Die Erinnerungs-Aufgabe '" + newTask.Title +
