@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Aufgaben.Data;
 using Aufgaben.GUI;
 using Microsoft.Win32;
@@ -254,11 +255,12 @@ namespace Aufgaben.Tests
             {
                 // CodeBase is the file itself, also where the runner works on shadow copies.
                 string exe = new Uri(typeof(AufgabenTrayFormView).Assembly.CodeBase).LocalPath;
-                Func<object> runValue = () =>
-                {
-                    using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
-                        return run.GetValue("Aufgaben");
-                };
+                // Read from Mono's registry file: this process caches a key it has opened before
+                // and would not see what the other process wrote.
+                string runFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),
+                    ".mono/registry/CurrentUser/software/microsoft/windows/currentversion/run/values.xml");
+                Func<object> runValue = () => XDocument.Load(runFile).Root.Elements("value")
+                    .FirstOrDefault(v => (string)v.Attribute("name") == "Aufgaben")?.Value;
                 foreach (string value in new[] { "true", "false" })
                 {
                     using (Process program = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" SetWindowsStartUp={value}") { UseShellExecute = false }))

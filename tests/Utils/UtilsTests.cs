@@ -143,14 +143,14 @@ namespace Aufgaben.Tests
         public void LoggerWritesByLevelAndPurgesToMaxLines()
         {
             var logger = Logger.Instance;
-            var (oldFile, oldMax, oldAutopurge) = (logger.LogFileName, logger.MaxLines, logger.Autopurge);
+            var (oldFile, oldMax, oldAutopurge, oldLevel) = (logger.LogFileName, logger.MaxLines, logger.Autopurge, logger.LoggingLevel);
             var logFile = FileIn("test.log", string.Concat(Enumerable.Range(1, 1200).Select(i => "Zeile " + i + "\n")));
             try
             {
                 logger.Autopurge = false;
                 logger.MaxLines = 1000;
-                logger.LogFileName = logFile; // purges right away: the first 200 lines go
                 logger.LoggingLevel = Logger.LogLevel.Info;
+                logger.LogFileName = logFile; // purges right away: the first 200 lines go
                 logger.Info("Hallo {0}", 42);
                 logger.Warn("Werte", 1, "x");
                 logger.Debug("unsichtbar");
@@ -174,6 +174,7 @@ namespace Aufgaben.Tests
                 logger.LogFileName = oldFile;
                 logger.MaxLines = oldMax;
                 logger.Autopurge = oldAutopurge;
+                logger.LoggingLevel = oldLevel;
             }
         }
 
