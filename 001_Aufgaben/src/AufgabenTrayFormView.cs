@@ -405,6 +405,10 @@ namespace Aufgaben
             {
                 e.Cancel = false;
             }
+
+            // The icon leaves the tray with the form; left to its finalizer, the icon is removed
+            // after the window system has gone, which ends the process with an error.
+            notifyIcon1.Dispose();
         }
 
         private void TrayForm_Load(object sender, EventArgs e)
