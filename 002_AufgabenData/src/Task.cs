@@ -197,11 +197,7 @@ namespace Aufgaben.Data
                 BeginDate = task.BeginDate;
                 DueDate = task.DueDate;
 
-                // A null source alert leaves the current alert in place rather than clearing it.
-                if(task.Alert != null)
-				{
-            	    Alert = task.Alert.Clone();
-				}
+                Alert = task.Alert?.Clone();
 
                 Done = task.Done;
                 AlarmSound = task.AlarmSound;

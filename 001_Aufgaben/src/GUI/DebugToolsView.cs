@@ -40,7 +40,8 @@ namespace Aufgaben.GUI
                         comboBoxDebugLevel.SelectedIndex, "comboBoxDebugLevel"));
             }
 
-            // The level is saved before the dialog closes.
+            // The running logger takes the new level at once; it is saved before the dialog closes.
+            Logger.Instance.LoggingLevel = Settings.Instance.LogLevel;
             Settings.Save();
             Logger.Instance.Info("Neuer Debug-Modus:", comboBoxDebugLevel.Text);
             Close();

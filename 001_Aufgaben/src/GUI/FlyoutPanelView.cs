@@ -49,31 +49,33 @@ namespace Aufgaben.GUI
         public void ShowFlyout(FlyoutPositions flyoutPos, int duration)
         {
             FlyoutPosition = flyoutPos;
+            // The panel's Left and Top are relative to the parent's client area.
+            Rectangle area = Parent.ClientRectangle;
 
             switch (flyoutPos)
             {
                 case FlyoutPositions.FlyoutPositionTopLeft:
-                    Position.X = Parent.Left;
-                    Position.Y = Parent.Top;
+                    Position.X = area.Left;
+                    Position.Y = area.Top;
                     HidePosition = 0-Height;
                     break;
 
                 case FlyoutPositions.FlyoutPositionTopRight:
-                    Position.X = Parent.Right - Width;
-                    Position.Y = Parent.Top;
+                    Position.X = area.Right - Width;
+                    Position.Y = area.Top;
                     HidePosition = 0-Height;
                     break;
 
                 case FlyoutPositions.FlyoutPositionBottomLeft:
-                    Position.X = Parent.Left;
-                    Position.Y = Parent.Bottom - Height;
-                    HidePosition = Parent.Bottom+Height;
+                    Position.X = area.Left;
+                    Position.Y = area.Bottom - Height;
+                    HidePosition = area.Bottom+Height;
                     break;
 
                 case FlyoutPositions.FlyoutPositionBottomRight:
-                    Position.X = Parent.Right - Width;
-                    Position.Y = Parent.Bottom - Height;
-                    HidePosition = Parent.Bottom+Height;
+                    Position.X = area.Right - Width;
+                    Position.Y = area.Bottom - Height;
+                    HidePosition = area.Bottom+Height;
                     break;
 
                 // An enum variable can hold an undefined value, so anything beyond the four
