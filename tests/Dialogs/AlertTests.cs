@@ -119,7 +119,7 @@ namespace Aufgaben.Tests
         }
 
         /// <summary>
-        /// Needs EditTaskView (issue 4): its title box and OK button are driven by a timer.
+        /// EditTaskView's title box and OK button are driven by a timer.
         /// </summary>
         [Fact]
         public void EditedTaskTakesThePlaceOfTheTask()
