@@ -197,7 +197,11 @@ namespace Aufgaben.Data
                 BeginDate = task.BeginDate;
                 DueDate = task.DueDate;
 
-                Alert = task.Alert?.Clone();
+                // A null source alert leaves the current alert in place rather than clearing it.
+                if(task.Alert != null)
+				{
+            	    Alert = task.Alert.Clone();
+				}
 
                 Done = task.Done;
                 AlarmSound = task.AlarmSound;

@@ -234,9 +234,11 @@ namespace Aufgaben.Dialogs
                 }
                 Task.AlertEnabled = true;
             }
-            else
+            else if (Task.HasAlert)
             {
-                Task.DeleteAlert();
+                // Turned off rather than removed, so that Task.Assign carries it over.
+                Task.AlertEnabled = false;
+                Task.Alert.AlertIsSnoozed = false;
             }
 
             if (radioButtonNoRecurrence.Checked)

@@ -274,7 +274,7 @@ namespace Aufgaben.Tests
                 TasksController.LoadTasks();
                 Task saved = TasksController.Tasks.Single();
                 Assert.Equal("Neuer Titel", saved.Title);
-                Assert.False(saved.HasAlert);
+                Assert.False(saved.HasEnabledAlertOrSnoozedAlert);
             }, reminder);
         }
 
