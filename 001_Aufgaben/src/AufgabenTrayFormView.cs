@@ -50,6 +50,10 @@ namespace Aufgaben
 
             Instance = this;
 
+            // SysTools.RestartApplication ends the process by Environment.Exit, which skips
+            // TrayForm_FormClosing; the icon left to its finalizer then keeps the process from ending.
+            AppDomain.CurrentDomain.ProcessExit += (sender, args) => notifyIcon1.Dispose();
+
             updateCheck = new UpdateCheck(this);
 
             DialogsController.RefreshTaskList += DialogsController_RefreshTaskList;
@@ -406,6 +410,14 @@ namespace Aufgaben
                 e.Cancel = false;
             }
 
+            // Ending the program disposes an open task list without its FormClosing, which stores
+            // its size and position.
+            if (MainView.Instance != null && MainView.Instance.Visible)
+            {
+                MainView.Instance.StoreWindowPlacement();
+                Settings.Save();
+            }
+
             // The icon leaves the tray with the form; left to its finalizer, the icon is removed
             // after the window system has gone, which ends the process with an error.
             notifyIcon1.Dispose();
@@ -425,6 +437,7 @@ namespace Aufgaben
             if (Debugger.IsAttached) notifyIcon1.Text = "Calravex Aufgaben - Debugging...";
 
             if (startedForRegChange) Close();
+            else MainController.AskForStartWithWindows();
         }
     }
 }

@@ -143,7 +143,7 @@ namespace Aufgaben.Data
 					counter++;
 					if (counter == 2)
 					{
-						newDate = referenzDate;
+						newDate = referenzDate.Add(originalDate.TimeOfDay);
 						break;
 					}
 				}
@@ -168,7 +168,7 @@ namespace Aufgaben.Data
 				var match = MatchesSpecialRecurrenceDay(referenzDate, day);
 				if (match)
 				{
-					newDate = referenzDate;
+					newDate = referenzDate.Add(originalDate.TimeOfDay);
 					break;
 				}
 			}
@@ -250,7 +250,7 @@ namespace Aufgaben.Data
 					counter++;
 					if (counter == index)
 					{
-						newDate = referenzDate;
+						newDate = referenzDate.Add(originalDate.TimeOfDay);
 						break;
 					}
 				}

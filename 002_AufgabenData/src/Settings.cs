@@ -269,6 +269,7 @@ public class Settings
                 if (regKey != null)
                 {
                     regKey.SetValue("dataPath", newDataPath);
+                    Logger.Instance.LogFileName = Path.Combine(newDataPath, Path.GetFileName(Logger.Instance.LogFileName));
                     Directory.Delete(dataPath, true);
                     MessageBox.Show("Das Datenverzeichnis von Aufgaben wurde verschoben",
                         "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -85,7 +85,7 @@ namespace Aufgaben.Helpsystem
 			catch (Exception)
 			{
 				MessageBox.Show(
-					"Die Hilfe-Datei konnte nicht gestartet werden. Möglicherweise ist kein Programm zur Anzeige von" +
+					"Die Hilfe-Datei konnte nicht gestartet werden. Möglicherweise ist kein Programm zur Anzeige von " +
 					"PDF-Dateien installiert. Bitte installieren Sie den Adobe Reader in einer aktuellen Version.",
 					"Problem beim Hilfe-Aufruf", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}

@@ -71,7 +71,7 @@ namespace Aufgaben.Tests
         }
 
         [Fact]
-        public void NthLastButOneAndLastSpecialDayInMonth()
+        public void NthLastButOneAndLastSpecialDayInMonthKeepTheTimeOfDay()
         {
             Recurrence Special(Days day, int nth, int interval)
             {
@@ -82,13 +82,13 @@ namespace Aufgaben.Tests
             }
 
             // The example of Recurrence.Monthly: first Saturday two months after 21.09.2016.
-            Assert.Equal(new DateTime(2016, 11, 5), Next(Special(Days.Saturday, 0, 2), 2016, 9, 21));
+            Assert.Equal(new DateTime(2016, 11, 5, 23, 59, 0), Next(Special(Days.Saturday, 0, 2), 2016, 9, 21, 23, 59));
             // Third work day of June 2024 (1 June is a Saturday).
             Assert.Equal(new DateTime(2024, 6, 5), Next(Special(Days.Workday, 2, 1), 2024, 5, 20));
             // Last but one Friday of April 2024 (5, 12, 19, 26).
-            Assert.Equal(new DateTime(2024, 4, 19), Next(Special(Days.Friday, 4, 1), 2024, 3, 15));
+            Assert.Equal(new DateTime(2024, 4, 19, 8, 30, 0), Next(Special(Days.Friday, 4, 1), 2024, 3, 15, 8, 30));
             // Last work day of March 2024 (30 and 31 March are a weekend).
-            Assert.Equal(new DateTime(2024, 3, 29), Next(Special(Days.Workday, 5, 1), 2024, 2, 10));
+            Assert.Equal(new DateTime(2024, 3, 29, 17, 0, 0), Next(Special(Days.Workday, 5, 1), 2024, 2, 10, 17));
             // First weekend day of September 2024 is Sunday the 1st.
             Assert.Equal(new DateTime(2024, 9, 1), Next(Special(Days.WeekendDay, 0, 1), 2024, 8, 10));
         }

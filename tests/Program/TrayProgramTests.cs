@@ -31,6 +31,7 @@ namespace Aufgaben.Tests
         {
             Settings s = Settings.Instance;
             s.ShowTaskListOnProgramStart = false;
+            s.IsFirstStart = false;
             s.AutocleanDoneTasks = false;
             s.LastBackupTime = DateTime.Now;
             s.ShowTasksFlyout = false;

@@ -335,6 +335,7 @@ namespace Aufgaben.GUI
       // 
       // buttonSaveEntry
       // 
+      this.buttonSaveEntry.Enabled = false;
       this.buttonSaveEntry.Location = new Point(337, 65);
       this.buttonSaveEntry.Name = "buttonSaveEntry";
       this.buttonSaveEntry.Size = new Size(111, 23);

@@ -572,7 +572,7 @@ namespace Aufgaben.GUI
 
         private void MainView_FormClosing(object sender, FormClosingEventArgs e)
         {
-            storeWindowPlacement();
+            StoreWindowPlacement();
             Settings.Save();
             if (e.CloseReason == CloseReason.UserClosing)
             {
@@ -619,7 +619,7 @@ namespace Aufgaben.GUI
             }
         }
 
-        private void storeWindowPlacement()
+        internal void StoreWindowPlacement()
         {
             Settings settings = Settings.Instance;
             settings.TaskListWindowState = WindowState != FormWindowState.Minimized ? WindowState
