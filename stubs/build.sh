@@ -1,16 +1,30 @@
 #!/usr/bin/env bash
-# Builds the two device stand-ins of stubs/ (see the README, "Stand-ins") and puts them into each
-# folder given, e.g. the program's bin/ and the tests' tests/bin/:
-#   System.Speech.dll  stubs/speech: speech output written to standard output (dotnet build);
-#   libwinmm.so        stubs/winmm: the MCI commands of winmm.dll without a sound device (gcc);
-#                      Mono loads it from beside the assembly for [DllImport("winmm.dll")].
+# Builds the stand-ins of stubs/ (see the README, "Stand-ins") and puts them into each folder
+# given, e.g. the program's bin/ and the tests' tests/bin/:
+#   System.Speech.dll     stubs/speech: speech output written to standard output (dotnet build);
+#   libwinmm.so           stubs/winmm: the MCI commands of winmm.dll without a sound device (gcc);
+#   libshell32.so         stubs/shell32: IsUserAnAdmin of shell32.dll (gcc);
+#                         Mono loads lib<name>.so from beside the assembly for [DllImport("<name>.dll")];
+#   stand-in-server.exe   stubs/server: the update, statistics and error-report server (mcs);
+#   updater.exe           stubs/updater: the separate updater program (mcs).
+# In each folder's Aufgaben.exe.config the setting ServerAddress is pointed at the stand-in server
+# (SERVER_ADDRESS, default http://localhost:8750), which the start command runs.
 set -eu
 [ $# -gt 0 ] || { echo "usage: $0 <output folder>..." >&2; exit 2; }
 here="$(cd "$(dirname "$0")" && pwd)"
 work="$here/speech/obj/stand-ins"
+server="${SERVER_ADDRESS:-http://localhost:8750}"
 dotnet build "$here/speech/System.Speech.csproj" -nologo -v q -o "$work"
 gcc -shared -fPIC -O2 -Wall -o "$work/libwinmm.so" "$here/winmm/winmm.c"
+gcc -shared -fPIC -O2 -Wall -o "$work/libshell32.so" "$here/shell32/shell32.c"
+mcs -nologo -out:"$work/stand-in-server.exe" "$here/server/Server.cs"
+mcs -nologo -out:"$work/updater.exe" "$here/updater/Updater.cs"
 for out in "$@"; do
   mkdir -p "$out"
-  cp "$work/System.Speech.dll" "$work/libwinmm.so" "$out/"
+  cp "$work/System.Speech.dll" "$work/libwinmm.so" "$work/libshell32.so" "$work/stand-in-server.exe" \
+    "$work/updater.exe" "$out/"
+  if [ -f "$out/Aufgaben.exe.config" ]; then
+    sed -i "s|<add key=\"ServerAddress\" value=\"[^\"]*\" />|<add key=\"ServerAddress\" value=\"$server\" />|" \
+      "$out/Aufgaben.exe.config"
+  fi
 done

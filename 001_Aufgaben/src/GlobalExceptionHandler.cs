@@ -96,7 +96,7 @@ namespace Aufgaben
                 try
                 {
                     Byte[] response =
-                        client.UploadValues("https://www.calravex.example/aufgaben/errorReporting.php",
+                        client.UploadValues(CommonTools.GetServerUrl("https://www.calravex.example/aufgaben/errorReporting.php"),
                             "POST", values);
                     Encoding.UTF8.GetString(response);
                 }

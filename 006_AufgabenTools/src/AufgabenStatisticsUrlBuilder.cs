@@ -3,8 +3,9 @@ using System.Text;
 namespace Aufgaben.Tools
 {
     /// <summary>
-    /// Concatenates name=value pairs onto the fixed base URL; values are not URL-encoded, so spaces
-    /// or '&amp;' in a value land in the query as they are.
+    /// Concatenates name=value pairs onto the base URL (on the server CommonTools.GetServerUrl
+    /// gives); values are not URL-encoded, so spaces or '&amp;' in a value land in the query as
+    /// they are.
     /// </summary>
     public class AufgabenStatisticsUrlBuilder
     {
@@ -19,7 +20,7 @@ namespace Aufgaben.Tools
 
         public AufgabenStatisticsUrlBuilder()
         {
-            _stringBuilder = new StringBuilder(baseUrl).Append("?");
+            _stringBuilder = new StringBuilder(CommonTools.GetServerUrl(baseUrl)).Append("?");
         }
 
         #endregion Public Constructors

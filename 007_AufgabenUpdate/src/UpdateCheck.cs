@@ -199,10 +199,10 @@ public class UpdateCheck
     private string getUpdateHost()
     {
         if (File.Exists(Path.Combine(Application.StartupPath, "updateTest.pid")))
-            return "https://updatetest.vendor.example";
+            return CommonTools.GetServerUrl("https://updatetest.vendor.example");
         if (LicenceController.IsBeta)
-            return "https://vendor.example/beta";
-        return "https://vendor.example";
+            return CommonTools.GetServerUrl("https://vendor.example/beta");
+        return CommonTools.GetServerUrl("https://vendor.example");
     }
 
     private bool IgnoreThisVersion(UpdateVersion updateVersion)

@@ -21,7 +21,9 @@ public class UpdateInfoView : Form
         checkBoxIgnoreVersion = new CheckBox { Text = "Diese Version ignorieren", AutoSize = true, Location = new Point(12, 14) };
         buttonDownload = new Button { DialogResult = DialogResult.OK, Size = new Size(130, 25), Location = new Point(262, 10), Anchor = AnchorStyles.Top | AnchorStyles.Right };
         buttonCancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Size = new Size(90, 25), Location = new Point(398, 10), Anchor = AnchorStyles.Top | AnchorStyles.Right };
-        var panelButtons = new Panel { Dock = DockStyle.Bottom, Height = 45 };
+        // The panel starts as wide as the window, so the buttons anchored to its right edge stay
+        // inside when it docks.
+        var panelButtons = new Panel { Dock = DockStyle.Bottom, Size = new Size(500, 45) };
         panelButtons.Controls.AddRange(new Control[] { checkBoxIgnoreVersion, buttonDownload, buttonCancel });
 
         Controls.Add(webBrowserVersionInfo);
