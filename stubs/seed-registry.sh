@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # STAND-IN for a Windows 10 host with .NET Framework 4.8: seeds Mono's registry with the machine
 # facts the program reads at start (NetVersionChecker: the .NET 4 release number; SysInfos and
-# SystemInfo: the Windows version and product name), and the per-user Run key that every Windows has
+# SystemInfo: the Windows version and product name; the usage statistics: also the version of
+# Internet Explorer, which Windows 10 ships), and the per-user Run key that every Windows has
 # (Settings.SetStartOnWindowsStartup writes its value there and does nothing when the key is missing).
 # Nothing else is written.
 # Mono keeps HKEY_LOCAL_MACHINE under /etc/mono/registry (when that is writable) or under
@@ -27,6 +28,8 @@ write_key "software/microsoft/windows nt/currentversion" \
   '<value name="CurrentBuildNumber" type="string">19045</value>' \
   '<value name="CurrentVersion" type="string">6.3</value>' \
   '<value name="ProductName" type="string">Windows 10 Pro</value>'
+write_key "software/microsoft/internet explorer" \
+  '<value name="Version" type="string">9.11.19041.0</value>'
 
 # An empty key is a folder without values.xml; HKEY_CURRENT_USER always lies under ~/.mono/registry.
 mkdir -p "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"

@@ -1,7 +1,7 @@
 // STAND-IN for the vendor's update, statistics and error-report servers, which cannot be reached
 // here. A small HTTP server: it answers every request (GET or POST) with the file of the given
 // folder that lies under the request's path, or 404 when there is none, and prints each request
-// with its query string and, for a POST, its body (form values decoded). The program reaches it
+// with its query string and, for a POST, its body (both decoded). The program reaches it
 // through the "ServerAddress" setting of Aufgaben.exe.config (see the README, "Stand-ins").
 //   mono stand-in-server.exe <folder> <address, e.g. http://localhost:8750/>
 using System;
@@ -27,7 +27,7 @@ internal static class Server
         {
             HttpListenerContext context = listener.GetContext();
             HttpListenerRequest request = context.Request;
-            var line = new StringBuilder(request.HttpMethod + " " + request.Url.PathAndQuery);
+            var line = new StringBuilder(request.HttpMethod + " " + Uri.UnescapeDataString(request.Url.PathAndQuery));
             if (request.HasEntityBody)
             {
                 using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))

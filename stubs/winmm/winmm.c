@@ -13,6 +13,7 @@
 #include <stdio.h>
 #include <string.h>
 #include <time.h>
+#include "../utf16.h"
 
 #define PLAY_SECONDS 2.0
 #define MAX_DEVICES 16
@@ -61,19 +62,6 @@ static int next_word(const char **p, char *out, size_t size)
     out[n] = 0;
     *p = s;
     return 1;
-}
-
-/* UTF-16 to UTF-8 (characters outside the BMP are not needed for MCI commands). */
-static void to_utf8(const uint16_t *in, char *out, size_t size)
-{
-    size_t n = 0;
-    for (; *in && n + 4 < size; in++) {
-        uint16_t c = *in;
-        if (c < 0x80) out[n++] = (char)c;
-        else if (c < 0x800) { out[n++] = 0xC0 | (c >> 6); out[n++] = 0x80 | (c & 0x3F); }
-        else { out[n++] = 0xE0 | (c >> 12); out[n++] = 0x80 | ((c >> 6) & 0x3F); out[n++] = 0x80 | (c & 0x3F); }
-    }
-    out[n] = 0;
 }
 
 static int answer(const char *text, uint16_t *ret, int retLength)

@@ -5,8 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
+using Aufgaben.Data;
 using Microsoft.Win32;
 using Xunit;
+using Task = Aufgaben.Data.Task;
 
 namespace Aufgaben.Tests
 {
@@ -17,16 +19,18 @@ namespace Aufgaben.Tests
     public class StandInServerTests
     {
         /// <summary>
-        /// Starts the server and the program on a new data and temporary folder and returns the
-        /// requests the server printed once until holds for them (or after 60 s).
+        /// Starts the server and the program on a new data folder (with the tasks given) and a new
+        /// temporary folder and returns the requests the server printed once until holds for them
+        /// (or after 60 s). A new data folder shows the list at start, which checks for an update.
         /// </summary>
-        private static List<string> requestsUntil(Func<List<string>, bool> until, string tempFolder)
+        private static List<string> requestsUntil(Func<List<string>, bool> until, params Task[] tasks)
         {
             string exe = new Uri(typeof(AufgabenTrayFormView).Assembly.CodeBase).LocalPath;
             string bin = Path.GetDirectoryName(exe);
             string address = XDocument.Load(exe + ".config").Descendants("add")
                 .Single(a => (string)a.Attribute("key") == "ServerAddress").Attribute("value").Value;
             var requests = new List<string>();
+            string temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "aufgaben-test-" + Guid.NewGuid().ToString("N"))).FullName;
             using (new TempDataFolder())
             using (Process server = Process.Start(new ProcessStartInfo("mono",
                 $"\"{Path.Combine(bin, "stand-in-server.exe")}\" \"{Path.Combine(bin, "../../stubs/server/files")}\" {address}")
@@ -34,10 +38,13 @@ namespace Aufgaben.Tests
             {
                 server.OutputDataReceived += (s, e) => { lock (requests) if (e.Data != null) requests.Add(e.Data); };
                 server.BeginOutputReadLine();
+                TasksController.Tasks = new List<Task>();
+                foreach (Task task in tasks) TasksController.AddNewTask(task);
+                TasksController.SaveTasks();
                 // The other process reads the data folder from Mono's registry file.
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Calravex\Aufgaben")) key.Flush();
                 var start = new ProcessStartInfo("mono", $"\"{exe}\"") { UseShellExecute = false };
-                start.EnvironmentVariables["TMPDIR"] = tempFolder;
+                start.EnvironmentVariables["TMPDIR"] = temp;
                 using (Process program = Process.Start(start))
                 {
                     var watch = Stopwatch.StartNew();
@@ -51,24 +58,28 @@ namespace Aufgaben.Tests
                 Assert.False(server.HasExited, "The stand-in server could not listen at " + address);
                 server.Kill();
             }
+            Directory.Delete(temp, true);
             lock (requests) return requests.Skip(1).ToList();
         }
 
         [Fact]
         public void ShowingTheListDownloadsTheNewerUpdateFromTheServer()
         {
-            string temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "aufgaben-test-" + Guid.NewGuid().ToString("N"))).FullName;
-            try
-            {
-                // A new data folder shows the list at start, which checks for an update.
-                List<string> requests = requestsUntil(r => r.Any(l => l.StartsWith("GET /aufgaben/aufgaben_autoupdate4.exe")), temp);
-                Assert.Equal(new[] { "GET /aufgaben/aufgaben_autoUpdate4.xml -> 200", "GET /aufgaben/aufgaben_autoupdate4.exe -> 200" },
-                    requests.Where(l => l.StartsWith("GET /aufgaben/")));
-            }
-            finally
-            {
-                Directory.Delete(temp, true);
-            }
+            List<string> requests = requestsUntil(r => r.Any(l => l.StartsWith("GET /aufgaben/aufgaben_autoupdate4.exe")));
+            Assert.Equal(new[] { "GET /aufgaben/aufgaben_autoUpdate4.xml -> 200", "GET /aufgaben/aufgaben_autoupdate4.exe -> 200" },
+                requests.Where(l => l.StartsWith("GET /aufgaben/")));
+        }
+
+        [Fact]
+        public void StartSendsTheUsageStatisticsToTheServer()
+        {
+            List<string> requests = requestsUntil(r => r.Any(l => l.StartsWith("GET /appstatistics/")),
+                new Task { Title = "offen" }, new Task { Title = "erledigt", Done = true },
+                new Task { Title = "täglich", RecurrenceData = new Recurrence { RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceDaily, RecurrenceInterval = 1 } });
+            string statistics = requests.Single(l => l.StartsWith("GET /appstatistics/AufgabenStatistics.php?"));
+            // The values of the registry stand-in, sent with their spaces through liburlmon.so.
+            foreach (string value in new[] { "taskscount=3&", "recurrenceTasks=1&", "finishedTasks=1&", "win=Windows 10 Pro&", "winVer=10.0.19045&", "nf=4.8&", "ie=9.11.19041.0&" })
+                Assert.Contains(value, statistics);
         }
     }
 }
