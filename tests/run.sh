@@ -11,4 +11,6 @@ runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 export HOME="$(mktemp -d)"
 bash stubs/seed-registry.sh
 # -noappdomain: in the runner's own AppDomain Assembly.GetEntryAssembly() is null, which Logger needs.
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none -noappdomain "$@"
+# MONO_PATH: the assemblies beside the tests come before Mono's own, as beside the program (the
+# stand-in System.Management.dll).
+MONO_PATH="$PWD/tests/bin" MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Aufgaben.Tests.dll -parallel none -noappdomain "$@"

@@ -250,6 +250,45 @@ namespace Aufgaben.Tests
         }
 
         [Fact]
+        public void UnhandledErrorShowsTheReportDialogWithTheDetailsOfThisMachine()
+        {
+            using (new TempDataFolder())
+            {
+                string details = null;
+                var answer = new System.Windows.Forms.Timer { Interval = 300 };
+                answer.Tick += (s, e) =>
+                {
+                    UnhandedExceptionView view = Application.OpenForms.OfType<UnhandedExceptionView>().FirstOrDefault();
+                    if (view == null) return;
+                    answer.Stop();
+                    details = view.ExceptionDetails;
+                    view.DialogResult = DialogResult.OK;
+                };
+                answer.Start();
+                try
+                {
+                    throw new InvalidOperationException("Testfehler");
+                }
+                catch (InvalidOperationException ex)
+                {
+                    GlobalExceptionHandler.Application_ThreadException(null, new System.Threading.ThreadExceptionEventArgs(ex));
+                }
+                finally
+                {
+                    answer.Dispose();
+                }
+                Assert.Contains("Message: Testfehler", details);
+                // The system details are WMI's, which the stand-in answers from this machine and the
+                // registry stand-in.
+                string memTotal = File.ReadAllLines("/proc/meminfo").First(l => l.StartsWith("MemTotal:"))
+                    .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];
+                Assert.Contains($"Total physical memory: {memTotal} kb", details);
+                Assert.Contains("Windows Version: Microsoft Windows 10 Pro (Version 10.0.19045)", details);
+                Assert.Contains("Time Zone: ", details);
+            }
+        }
+
+        [Fact]
         public void SetWindowsStartUpArgumentSetsAndRemovesRunValue()
         {
             using (new TempDataFolder())
