@@ -1,5 +1,6 @@
 using Aufgaben.Data;
 using Aufgaben.Tools;
+using Calravex.Utils.Application;
 using Calravex.Utils.ExtentionMethods;
 using Calravex.Utils.Logging;
 using System;
@@ -96,7 +97,7 @@ namespace Aufgaben
                 try
                 {
                     Byte[] response =
-                        client.UploadValues(CommonTools.GetServerUrl("https://www.calravex.example/aufgaben/errorReporting.php"),
+                        client.UploadValues(AppUtils.GetServerUrl("https://www.calravex.example/aufgaben/errorReporting.php"),
                             "POST", values);
                     Encoding.UTF8.GetString(response);
                 }

@@ -1,9 +1,10 @@
 using System.Text;
+using Calravex.Utils.Application;
 
 namespace Aufgaben.Tools
 {
     /// <summary>
-    /// Concatenates name=value pairs onto the base URL (on the server CommonTools.GetServerUrl
+    /// Concatenates name=value pairs onto the base URL (on the server AppUtils.GetServerUrl
     /// gives); values are not URL-encoded, so spaces or '&amp;' in a value land in the query as
     /// they are.
     /// </summary>
@@ -20,7 +21,7 @@ namespace Aufgaben.Tools
 
         public AufgabenStatisticsUrlBuilder()
         {
-            _stringBuilder = new StringBuilder(CommonTools.GetServerUrl(baseUrl)).Append("?");
+            _stringBuilder = new StringBuilder(AppUtils.GetServerUrl(baseUrl)).Append("?");
         }
 
         #endregion Public Constructors

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -35,18 +34,6 @@ namespace Aufgaben.Tools
         {
             var file = FileVersionInfo.GetVersionInfo(fileName);
             return new Version(file.FileMajorPart, file.FileMinorPart, file.FileBuildPart, file.FilePrivatePart);
-        }
-
-        /// <summary>
-        /// With "ServerAddress" set in the appSettings of the program's configuration file (e.g.
-        /// "http://localhost:8750"), it takes the place of url's scheme and host and url's path is
-        /// kept; empty or missing, url stays as it is.
-        /// </summary>
-        public static string GetServerUrl(string url)
-        {
-            string serverAddress = ConfigurationManager.AppSettings["ServerAddress"];
-            if (string.IsNullOrEmpty(serverAddress)) return url;
-            return serverAddress.TrimEnd('/') + new Uri(url).PathAndQuery.TrimEnd('/');
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using Aufgaben.Data;
 using Aufgaben.Tools;
+using Calravex.Utils.Application;
 using Calravex.Utils.Logging;
 
 namespace Aufgaben.Update;
@@ -199,10 +200,10 @@ public class UpdateCheck
     private string getUpdateHost()
     {
         if (File.Exists(Path.Combine(Application.StartupPath, "updateTest.pid")))
-            return CommonTools.GetServerUrl("https://updatetest.vendor.example");
+            return AppUtils.GetServerUrl("https://updatetest.vendor.example");
         if (LicenceController.IsBeta)
-            return CommonTools.GetServerUrl("https://vendor.example/beta");
-        return CommonTools.GetServerUrl("https://vendor.example");
+            return AppUtils.GetServerUrl("https://vendor.example/beta");
+        return AppUtils.GetServerUrl("https://vendor.example");
     }
 
     private bool IgnoreThisVersion(UpdateVersion updateVersion)

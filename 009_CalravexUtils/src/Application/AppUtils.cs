@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -83,6 +84,18 @@ namespace Calravex.Utils.Application
         public static DateTime GetExeDate()
         {
             return File.GetLastWriteTime(GetApplicationExePath());
+        }
+
+        /// <summary>
+        /// With "ServerAddress" set in the appSettings of the calling program's configuration file
+        /// (e.g. "http://localhost:8750"), it takes the place of url's scheme and host and url's
+        /// path is kept; empty or missing, url stays as it is.
+        /// </summary>
+        public static string GetServerUrl(string url)
+        {
+            string serverAddress = ConfigurationManager.AppSettings["ServerAddress"];
+            if (string.IsNullOrEmpty(serverAddress)) return url;
+            return serverAddress.TrimEnd('/') + new Uri(url).PathAndQuery.TrimEnd('/');
         }
 
         public static bool HasAutostartEntryInRegistry()

@@ -81,7 +81,7 @@ namespace Calravex.Utils.Application.AppStatistics
             // Values are inserted without URL encoding, so spaces, '&' or '|' in any field change
             // how the query string splits.
             string urlText = string.Format("{0}?productID={1}&win={2}&winVer={3}&nf={4}&ie={5}&appversion={6}&display={7}&info={8}&architecture={9}&appName={10}",
-                STATISTICS_PHP_SCRIPT_URL,
+                AppUtils.GetServerUrl(STATISTICS_PHP_SCRIPT_URL),
                 GetIdString(),
                 SystemInfo.GetWindowsProductName(),
                 SystemInfo.GetWindowsVersion(),
