@@ -226,8 +226,9 @@ namespace Aufgaben.Geburtstagsliste
         /// </summary>
         private static void ExtractIconsToTargetPath(string targetPath)
         {
-            var icon = Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().Location);
-            icon.ToBitmap().Save(Path.Combine(targetPath, "aufgaben.png"), ImageFormat.Png);
+            using (var icon = Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().Location))
+            using (var iconBitmap = icon.ToBitmap())
+                iconBitmap.Save(Path.Combine(targetPath, "aufgaben.png"), ImageFormat.Png);
 
             var bitmap = ImageProvider.GetImage(Images.Images.Geburtstag16);
             bitmap.Save(Path.Combine(targetPath, "geburtstag.png"), ImageFormat.Png);

@@ -16,7 +16,7 @@ namespace Aufgaben.Helpsystem
 
 		public static void OpenPDFHelp()
 		{
-			var p = new Process();
+			using var p = new Process();
 			p.StartInfo.FileName = Path.Combine(Application.StartupPath, "Aufgaben-Hilfe.pdf");
 			// Process.Start with a document path opens it in the shell's default PDF viewer.
 			if (File.Exists(p.StartInfo.FileName)) tryOpenPDF(p);

@@ -10,6 +10,7 @@ namespace Aufgaben.Geburtstagsliste.GUI
             {
                 components.Dispose();
             }
+            if (disposing) boldFont?.Dispose();
             base.Dispose(disposing);
         }
 

@@ -13,6 +13,7 @@ namespace Aufgaben.Geburtstagsliste.GUI
         /// Rebuilt from the grid rows on every read.
         /// </summary>
         public List<AnniversaryDuplicate> SelectedItems { get { return getSelectedItems(); } }
+        private Font boldFont;
 
         public DublettenListeView()
         {
@@ -79,7 +80,7 @@ namespace Aufgaben.Geburtstagsliste.GUI
             // out as a pair.
             if ((isNotesColumn(e.ColumnIndex) && duplicate.IsNotesDifferent) || (isYearColumn(e.ColumnIndex) && duplicate.IsYearDifferent))
             {
-                e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
+                e.CellStyle.Font = boldFont ??= new Font(e.CellStyle.Font, FontStyle.Bold);
                 e.CellStyle.BackColor = Color.Yellow;
             }
         }
