@@ -134,6 +134,8 @@ namespace Aufgaben.Tests
             Assert.Equal(new TimeSpan(2, 0, 0), new TimeSpan(1, 1, 0).RoudUpToFullXMinutes(0));
             Assert.Equal(new TimeSpan(10, 15, 0), new TimeSpan(10, 7, 0).RoundMinutesTo(15));
             Assert.Equal(new TimeSpan(11, 0, 0), new TimeSpan(10, 50, 0).RoundMinutesTo(15));
+            // Whole days are kept.
+            Assert.Equal(new TimeSpan(1, 11, 0, 0), new TimeSpan(1, 10, 50, 0).RoundMinutesTo(15));
             Assert.Equal(new TimeSpan(0, 2, 0), new TimeSpan(0, 2, 27).RoundToFullMinutes());
             Assert.Equal(new TimeSpan(0, 3, 0), new TimeSpan(0, 2, 53).RoundToFullMinutes());
             Assert.Equal(new TimeSpan(0, 3, 0), new TimeSpan(0, 2, 27).RoundUpToFullMinutes());

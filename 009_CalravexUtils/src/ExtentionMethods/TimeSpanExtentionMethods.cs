@@ -118,6 +118,8 @@ namespace Calravex.Utils.ExtentionMethods
                 {
                     _minutes = 0;
                     _hours++;
+                    // 0 is a multiple of every step: the full hour ends the loop.
+                    continue;
                 }
 
                 _minutes++;
@@ -155,7 +157,7 @@ namespace Calravex.Utils.ExtentionMethods
                 hours++;
             }
 
-            return new TimeSpan(hours, minutes, 0);
+            return new TimeSpan(timeSpan.Days, hours, minutes, 0);
         }
 
         /// <summary>
