@@ -102,7 +102,7 @@ namespace Calravex.Utils.Application
         {
             // Run key under HKCU: a value named after the exe, without its extension, starts the
             // program at logon. OpenSubKey returns null if the key is missing.
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+            using RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
             var applicationName = Path.GetFileNameWithoutExtension(GetApplicationExePath());
             return rkApp.GetValue(applicationName) != null;
         }
@@ -120,7 +120,7 @@ namespace Calravex.Utils.Application
 
         public static void ToggleAutostart()
         {
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+            using RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
             var applicationName = Path.GetFileNameWithoutExtension(GetApplicationExePath());
             // The value is keyed by file name only, so two exes with the same name share one
             // entry.

@@ -14,7 +14,7 @@ namespace Calravex.Utils.Compression
         {
             try
             {
-                using (FileStream sourceFileStream = new FileStream(sourceFileName, FileMode.Open))
+                using (FileStream sourceFileStream = new FileStream(sourceFileName, FileMode.Open, FileAccess.Read))
                 {
                     using (FileStream gZipFileStream = new FileStream(gZipFileName, FileMode.Create))
                     {

@@ -63,16 +63,18 @@ namespace Calravex.Utils.ConsoleTools
 
         public static void CleanLine()
         {
-            // The carriage return goes back to column 0, then spaces as wide as the window blank
-            // the row. The cursor ends at the right edge, not at column 0.
-            Console.Write("\r" + "".PadRight(Console.WindowWidth));
+            // The carriage return goes back to column 0, then spaces one short of the window width
+            // blank the row without wrapping to the next, and a second carriage return leaves the
+            // cursor at column 0 of the cleared row.
+            Console.Write("\r" + "".PadRight(Console.WindowWidth - 1) + "\r");
         }
 
         public static void ColorBlocks()
         {
-            // Stops only when the cursor reaches the last window row, so it never returns while
-            // the buffer scrolls with the cursor beyond WindowHeight.
-            while (Console.CursorTop < Console.WindowHeight)
+            // Fills from the cursor to the end of the visible window, which starts at buffer row
+            // WindowTop. A window that ends at the buffer's last row scrolls the buffer instead,
+            // and then the loop does not end.
+            while (Console.CursorTop < Console.WindowTop + Console.WindowHeight)
             {
                 // Next's upper bound is exclusive, so 0..15 covers exactly the sixteen
                 // ConsoleColor values.
@@ -81,6 +83,8 @@ namespace Calravex.Utils.ConsoleTools
 
                 Thread.Sleep(1);
             }
+
+            Console.ResetColor();
         }
 
         public static void DrawLine(ConsoleColor foreColor = ConsoleColor.Gray, char lineChar = '-')

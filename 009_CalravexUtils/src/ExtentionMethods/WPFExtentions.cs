@@ -39,7 +39,7 @@ namespace Calravex.Utils.ExtentionMethods
         public static void EnsureIsInsideWorkingArea(this Window window)
         {
             // Each axis is checked on its own, and only an out-of-bounds axis is recentred.
-            if (window.Left > SystemParameters.WorkArea.Width - window.ActualWidth || window.Left < window.ActualWidth / 2)
+            if (window.Left > SystemParameters.WorkArea.Width - window.ActualWidth || window.Left < 0)
                 window.Left = (SystemParameters.WorkArea.Width / 2) - (window.ActualWidth / 2);
 
             if (window.Top > SystemParameters.WorkArea.Height - window.ActualHeight || window.Top < 0)
@@ -93,6 +93,8 @@ namespace Calravex.Utils.ExtentionMethods
             if (ico != null)
             {
                 window.Icon = Imaging.CreateBitmapSourceFromHIcon(ico.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                // The bitmap source holds a copy of the icon's pixels, so its handle can go.
+                ico.Dispose();
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Calravex.Utils.Filesystem
             if (byteOrderMark[0] == 0xfe && byteOrderMark[1] == 0xff)
                 return Encoding.BigEndianUnicode; //UTF-16BE
             if (byteOrderMark[0] == 0 && byteOrderMark[1] == 0 && byteOrderMark[2] == 0xfe && byteOrderMark[3] == 0xff)
-                return Encoding.UTF32;
+                return new UTF32Encoding(true, true); //UTF-32BE
             return Encoding.Default;
         }
 

@@ -70,15 +70,16 @@ namespace Calravex.Utils.Maths
         {
             StringBuilder baseXValue = new StringBuilder();
             // Digits come out least significant first, so the result is reversed. An input of zero
-            // never enters the loop and returns an empty string.
-            while (numberValue != 0)
+            // gives the zero digit, and a negative input the digits of its amount after a '-'.
+            bool negative = numberValue < 0;
+            do
             {
-                long part = numberValue % AvailableChars.Length;
+                long part = Math.Abs(numberValue % AvailableChars.Length);
                 baseXValue.Append(AvailableChars[(int)part]);
                 numberValue /= AvailableChars.Length;
-            }
+            } while (numberValue != 0);
 
-            return String.Join("", baseXValue.ToString().Reverse());
+            return (negative ? "-" : "") + String.Join("", baseXValue.ToString().Reverse());
         }
 
 
@@ -89,7 +90,14 @@ namespace Calravex.Utils.Maths
 
         private int GetNumberValue(string baseXValue, int exponent)
         {
-            return AvailableChars.IndexOf(baseXValue[baseXValue.Length - (exponent + 1)]);
+            var digit = baseXValue[baseXValue.Length - (exponent + 1)];
+            var value = AvailableChars.IndexOf(digit);
+            if (value < 0)
+            {
+                throw new ArgumentOutOfRangeException("baseXValue", $"'{digit}' is not a digit of this number system");
+            }
+
+            return value;
         }
 
         private void SetCustomNumberSystem()
@@ -110,16 +118,16 @@ namespace Calravex.Utils.Maths
                     AvailableChars = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz";
                     break;
                 case CustomNumberSystemType.NumbersAndAlphabetCompleteConfusionSafe:
-                    AvailableChars = "0123456789ACDEFHJKLMNOPQRSTUVWXYZabcdefghjklmnopqrstuvwxyz";
+                    AvailableChars = "0123456789ACDEFHJKLMNPQRSTUVWXYZabcdefghjkmnopqrstuvwxyz";
                     break;
                 case CustomNumberSystemType.AlphabetHigh:
                     AvailableChars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
                     break;
                 case CustomNumberSystemType.AlphabetLow:
-                    AvailableChars = "abcdefghjklmnopqrstuvwxyz";
+                    AvailableChars = "abcdefghijklmnopqrstuvwxyz";
                     break;
                 case CustomNumberSystemType.AlphabetComplete:
-                    AvailableChars = "ACDEFHJKLMNOPQRSTUVWXYZabcdefghjklmnopqrstuvwxyz";
+                    AvailableChars = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz";
                     break;
                 case CustomNumberSystemType.Base10Aplphabet:
                     AvailableChars = "ABCDEFGHIJ";

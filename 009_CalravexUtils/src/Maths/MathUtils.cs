@@ -36,9 +36,10 @@ namespace Calravex.Utils.Maths
 
             double sqrtOfNumber = Math.Sqrt(number);
 
-            // A square root with no fractional part means the number is a perfect square, so it is
-            // not prime.
-            if (istGanzeZahl(sqrtOfNumber))
+            // A square root with no fractional part whose square is the number means the number is
+            // a perfect square, so it is not prime. Above 2^53 the double root of a non-square can
+            // also come out whole, so the square is checked in whole numbers.
+            if (istGanzeZahl(sqrtOfNumber) && (ulong)sqrtOfNumber * (ulong)sqrtOfNumber == number)
                 return false;
 
             // Only numbers with a square root above 100000 are split across tasks.

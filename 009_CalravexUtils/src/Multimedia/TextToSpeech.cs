@@ -40,7 +40,7 @@ namespace Calravex.Utils.Multimedia
 
         private readonly SpeechSynthesizer speaker = new SpeechSynthesizer();
 
-        private int _speed = 1;
+        private int _speed = 0;
         private int _volume = 100;
 
 

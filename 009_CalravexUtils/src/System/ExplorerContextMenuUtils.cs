@@ -4,6 +4,7 @@ namespace Calravex.Utils.System {
             // Define extension & application.          
             var extentionKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey( "." + extentionWithoutDot );
             extentionKey.SetValue( "", fileTypeName );
+            extentionKey.Close();
             // Creates FileType\Shell\action\Command whose default value is the command line
             // Explorer runs.
             var iconKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey( string.Format( @"{0}\Shell\{1}\Command", fileTypeName, actionName ) );

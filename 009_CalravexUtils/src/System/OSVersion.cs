@@ -184,7 +184,7 @@ namespace Calravex.Utils.System {
             retrieveOsVersionFromWmi();
         }
         static string retrieveOsEditionFromRegistry() {
-            RegistryKey localKey = Registry.LocalMachine.OpenSubKey(winNtCurrentVersion);
+            using RegistryKey localKey = Registry.LocalMachine.OpenSubKey(winNtCurrentVersion);
 
             return localKey != null ? localKey.ReadString("EditionID") : string.Empty;
         }
@@ -224,7 +224,7 @@ namespace Calravex.Utils.System {
             }
         }
         static int retrieveUbrFromRegistry() {
-            RegistryKey localKey = Registry.LocalMachine.OpenSubKey(winNtCurrentVersion);
+            using RegistryKey localKey = Registry.LocalMachine.OpenSubKey(winNtCurrentVersion);
 
             // ReadWord may return null. That and a missing key both yield 0.
             return localKey != null ? localKey.ReadWord("UBR") ?? 0 : 0;

@@ -12,7 +12,7 @@ namespace Calravex.Utils.Application.AppStatistics
 {
     /// <summary>
     /// Sends one usage record as a GET request in the background; the response is saved to a
-    /// temporary file and ignored.
+    /// temporary file, ignored and deleted.
     /// </summary>
     public static class AppStatisticSender
     {
@@ -78,30 +78,34 @@ namespace Calravex.Utils.Application.AppStatistics
             var architecture = Environment.Is64BitOperatingSystem ? "64bit" : "32bit";
             var appName = Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location);
 
-            // Values are inserted without URL encoding, so spaces, '&' or '|' in any field change
-            // how the query string splits.
+            // The text values are URL encoded, so spaces, '&' or '|' in them stay part of their
+            // value.
             string urlText = string.Format("{0}?productID={1}&win={2}&winVer={3}&nf={4}&ie={5}&appversion={6}&display={7}&info={8}&architecture={9}&appName={10}",
                 AppUtils.GetServerUrl(STATISTICS_PHP_SCRIPT_URL),
                 GetIdString(),
-                SystemInfo.GetWindowsProductName(),
+                Uri.EscapeDataString(SystemInfo.GetWindowsProductName()),
                 SystemInfo.GetWindowsVersion(),
-                string.Join(" | ", SystemInfo.GetNetFrameworkList()),
+                Uri.EscapeDataString(string.Join(" | ", SystemInfo.GetNetFrameworkList())),
                 SystemInfo.GetIEVersion(),
                 SystemInfo.GetApplicationVersion(),
                 SystemInfo.GetScreenResolutionStr(),
-                userInfo,
+                Uri.EscapeDataString(userInfo ?? string.Empty),
                 architecture,
-                appName);
+                Uri.EscapeDataString(appName));
 
+            string responseFileName = Path.GetTempFileName();
             try
             {
-                // The return code is ignored, and a new temporary file is created for every call
-                // and never deleted.
-                int res = URLDownloadToFile(null, urlText, Path.GetTempFileName(), 0, IntPtr.Zero);
+                // The return code is ignored, and the temporary file is deleted after the call.
+                int res = URLDownloadToFile(null, urlText, responseFileName, 0, IntPtr.Zero);
             }
             catch (Exception ex)
             {
                 ex.LogToConsole();
+            }
+            finally
+            {
+                File.Delete(responseFileName);
             }
         }
 
