@@ -71,10 +71,11 @@ namespace Calravex.Utils.ConsoleTools
 
         public static void ColorBlocks()
         {
-            // Fills from the cursor to the end of the visible window, which starts at buffer row
-            // WindowTop. A window that ends at the buffer's last row scrolls the buffer instead,
-            // and then the loop does not end.
-            while (Console.CursorTop < Console.WindowTop + Console.WindowHeight)
+            // Fills from the cursor to the end of the window as it stands at the call, which starts
+            // at buffer row WindowTop. A window that ends at the buffer's last row scrolls the
+            // buffer instead, and then the loop does not end.
+            int endRow = Console.WindowTop + Console.WindowHeight;
+            while (Console.CursorTop < endRow)
             {
                 // Next's upper bound is exclusive, so 0..15 covers exactly the sixteen
                 // ConsoleColor values.
