@@ -8,7 +8,7 @@
 #   libshell32.so         stubs/shell32: IsUserAnAdmin of shell32.dll (gcc);
 #   liburlmon.so          stubs/urlmon: URLDownloadToFile of urlmon.dll, through libcurl (gcc);
 #                         Mono loads lib<name>.so from beside the assembly for [DllImport("<name>.dll")];
-#   libkernel32.so        stubs/kernel32: GetSystemWow64Directory of kernel32.dll (gcc), reached
+#   libkernel32.so        stubs/kernel32: GetSystemWow64Directory, GetTickCount64 of kernel32.dll (gcc), reached
 #                         through the dllmap of Aufgaben.Tools.dll.config;
 #   stand-in-server.exe   stubs/server: the update, statistics and error-report server (mcs);
 #   updater.exe           stubs/updater: the separate updater program (mcs).

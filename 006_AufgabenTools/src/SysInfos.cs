@@ -37,6 +37,12 @@ namespace Aufgaben.Tools
             uint uSize);
 
         /// <summary>
+        /// Milliseconds since the system was started, as a 64-bit count that does not wrap.
+        /// </summary>
+        [DllImport("kernel32.dll")]
+        private static extern ulong GetTickCount64();
+
+        /// <summary>
         /// Ende des Supports für Windows 7
         /// </summary>
         public static DateTime Windows7SupportEnd
@@ -232,10 +238,12 @@ namespace Aufgaben.Tools
         /// </summary>
         public static string GetIEVersion()
         {
-            RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer", false);
-            object value = key.GetValue("Version");
-            // A missing Version value gives "n/a".
-            return value == null ? "n/a" : value.ToString();
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer", false))
+            {
+                // A missing key or Version value gives "n/a".
+                object value = key?.GetValue("Version");
+                return value == null ? "n/a" : value.ToString();
+            }
         }
 
         /// <summary>
@@ -268,7 +276,7 @@ namespace Aufgaben.Tools
             // Joins the subkey names of NDP with " | ", for example subkeys "v3.5" and "v4" give
             // "v3.5 | 4.8" when the v4 release number is 528040 or higher. A missing NDP key gives
             // an empty string.
-            RegistryKey netRegVersionKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\NET Framework Setup\NDP", false);
+            using RegistryKey netRegVersionKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\NET Framework Setup\NDP", false);
 
             StringBuilder buffer = new StringBuilder();
 
@@ -409,10 +417,8 @@ namespace Aufgaben.Tools
         /// </summary>
         public static object GetScreenResolutionStr()
         {
-            // WorkingArea leaves out the taskbar, and Right and Bottom are edge coordinates, not
-            // sizes. On a 1920x1080 screen a 40-pixel taskbar at the bottom gives "1920x1040", but
-            // the same taskbar at the top gives "1920x1080".
-            return string.Format("{0}x{1}", Screen.PrimaryScreen.WorkingArea.Right, Screen.PrimaryScreen.WorkingArea.Bottom);
+            // The whole screen, taskbar included, e.g. "1920x1080".
+            return string.Format("{0}x{1}", Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
         }
 
         /// <summary>
@@ -443,9 +449,8 @@ namespace Aufgaben.Tools
         /// </summary>
         public static TimeSpan GetSystemUptime(bool useTickCount = false)
         {
-            // Without useTickCount, or when the counter throws, the code falls through to
-            // Environment.TickCount. That is a signed 32-bit millisecond count, so after about
-            // 24.9 days of uptime it wraps and the TimeSpan turns negative.
+            // With useTickCount, or when the counter throws, the code falls through to
+            // GetTickCount64, a 64-bit millisecond count that does not wrap.
             if (!useTickCount)
             {
                 try
@@ -465,8 +470,8 @@ namespace Aufgaben.Tools
                 }
             }
 
-            // siehe Help: GetTickCount returns the number of milliseconds that have elapsed since the system was started
-            return new TimeSpan(0, 0, 0, 0, Environment.TickCount);
+            // siehe Help: GetTickCount64 returns the number of milliseconds that have elapsed since the system was started
+            return TimeSpan.FromMilliseconds(GetTickCount64());
         }
 
         /// <summary>
