@@ -61,7 +61,7 @@ namespace Aufgaben.Tools
 
         /// <summary>
         /// Builds the query string and lets urlmon fetch it; the response body is written to a temp
-        /// file and otherwise ignored.
+        /// file, which is deleted, and otherwise ignored.
         /// </summary>
         private static void logToWebserver(TasksStatisticsData tasksStatisticsData)
         {
@@ -87,9 +87,11 @@ namespace Aufgaben.Tools
             string url = uriBuilder.ToString();
             try
             {
-                // The return code is not checked, so a failed request stays silent; each call
-                // leaves a new temp file behind.
-                URLDownloadToFile(null, url, Path.GetTempFileName(), 0, IntPtr.Zero);
+                // The return code is not checked, so a failed request stays silent; the temp file
+                // of the answer is deleted afterwards.
+                string tempFileName = Path.GetTempFileName();
+                URLDownloadToFile(null, url, tempFileName, 0, IntPtr.Zero);
+                File.Delete(tempFileName);
             }
             catch (Exception)
             {

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using Calravex.Utils.Application;
 
@@ -5,8 +6,8 @@ namespace Aufgaben.Tools
 {
     /// <summary>
     /// Concatenates name=value pairs onto the base URL (on the server AppUtils.GetServerUrl
-    /// gives); values are not URL-encoded, so spaces or '&amp;' in a value land in the query as
-    /// they are.
+    /// gives); values are URL-encoded, so spaces or '&amp;' in a value reach the server as they
+    /// are.
     /// </summary>
     public class AufgabenStatisticsUrlBuilder
     {
@@ -32,7 +33,7 @@ namespace Aufgaben.Tools
         {
             // Every pair ends with '&'; ToString trims the last one, e.g. "?a=1&b=2&" becomes
             // "?a=1&b=2".
-            _stringBuilder.Append($"{variableName}={value}&");
+            _stringBuilder.Append($"{variableName}={Uri.EscapeDataString($"{value}")}&");
         }
 
         public override string ToString()

@@ -174,8 +174,9 @@ namespace Aufgaben.Tools
         {
             using (FileStream sourceFile = new FileStream(archiveFilePath, FileMode.Open, FileAccess.Read))
             {
-                // FileMode.Create overwrites the current data file with no copy kept.
-                using (FileStream destFile = new FileStream(targetFileName, FileMode.Create))
+                // The backup is unpacked into memory first, so a damaged one leaves the current
+                // data file as it is.
+                using (MemoryStream destFile = new MemoryStream())
                 {
                     using (GZipStream uncompressionStream = new GZipStream(sourceFile, CompressionMode.Decompress))
                     {
@@ -186,6 +187,7 @@ namespace Aufgaben.Tools
                             destFile.Write(buffer, 0, nRead);
                         }
                     }
+                    File.WriteAllBytes(targetFileName, destFile.ToArray());
                 }
             }
         }

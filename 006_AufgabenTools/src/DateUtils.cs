@@ -62,7 +62,8 @@ namespace Aufgaben.Tools
                 checkDate = checkDate.AddYears(-1);
             else if (diff > 182)
                 checkDate = checkDate.AddYears(1);
-            return checkDate;
+            // The day is clamped again in the year chosen, so 29 Feb stays 29 Feb in a leap year.
+            return date.Date.AddYears(checkDate.Year - date.Year);
         }
         /// <summary>
         /// Treats Sunday as the last day of the week, unlike the DayOfWeek enum where Sunday is 0.

@@ -92,7 +92,7 @@ namespace Aufgaben.Tests
                 new Task { Title = "offen" }, new Task { Title = "erledigt", Done = true },
                 new Task { Title = "täglich", RecurrenceData = new Recurrence { RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceDaily, RecurrenceInterval = 1 } });
             string statistics = requests.Single(l => l.StartsWith("GET /appstatistics/AufgabenStatistics.php?"));
-            // The values of the registry stand-in, sent with their spaces through liburlmon.so.
+            // The values of the registry stand-in, URL-encoded and decoded by the server.
             foreach (string value in new[] { "taskscount=3&", "recurrenceTasks=1&", "finishedTasks=1&", "win=Windows 10 Pro&", "winVer=10.0.19045&", "nf=4.8&", "ie=9.11.19041.0&" })
                 Assert.Contains(value, statistics);
         }
