@@ -1,10 +1,9 @@
 /*
  * STAND-IN for urlmon.dll's URLDownloadToFile, which Mono lacks. Mono loads it as liburlmon.so
- * from the program's folder for [DllImport("urlmon.dll")] (AppStatistics, UpdateCheck). It really
- * downloads the URL into the file, through libcurl. Like URLDownloadToFile it takes a URL with
- * spaces and other characters that a URL may not hold as they are (the statistics URL of
- * Calravex.Utils holds e.g. "Windows 10 Pro"): they are percent-encoded, as UTF-8, before libcurl
- * gets the URL.
+ * from the program's folder for [DllImport("urlmon.dll")] (AppStatistics, AppStatisticSender,
+ * UpdateCheck). It really downloads the URL into the file, through libcurl. Like URLDownloadToFile
+ * it takes a URL with spaces and other characters that a URL may not hold as they are: they are
+ * percent-encoded, as UTF-8, before libcurl gets the URL.
  * Strings are UTF-16 (LPWStr). The result is S_OK, or INET_E_DOWNLOAD_FAILURE when the URL cannot
  * be fetched (also for an HTTP error status) or the file cannot be written.
  */
