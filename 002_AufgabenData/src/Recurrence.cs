@@ -355,9 +355,8 @@ namespace Aufgaben.Data
 				return getNextWeekDayWithInterval(originalDate, interval, wochenTage[0]);
 			}
 
-			// With several days and interval 0, the interval path adds -7 days at the first
-			// weekday.
-			if (wochenTage.Length > 1 && interval == 1)
+			// With several days, interval 0 steps like interval 1 to the next chosen weekday.
+			if (wochenTage.Length > 1 && interval <= 1)
 			{
 				return getNextWeekday(originalDate, wochenTage);
 			}
@@ -648,12 +647,11 @@ namespace Aufgaben.Data
 
 		private static bool isFirstWeekday(DayOfWeek dayOfWeek, DayOfWeek[] wochenTage)
 		{
-			wochenTage = wochenTage.OrderBy(w => w).ToArray();
+			// The week runs from Monday to Sunday (as GetEndOfWeek counts it), so Sunday sorts last.
+			wochenTage = wochenTage.OrderBy(w => ((int) w + 6) % 7).ToArray();
 
 			var first = wochenTage.First();
-			// Sunday sorts first as DayOfWeek 0 and is then never treated as the week start, so
-			// with Sunday chosen no weeks are skipped.
-			return !first.Equals(DayOfWeek.Sunday) && first.Equals(dayOfWeek);
+			return first.Equals(dayOfWeek);
 		}
 
 		private static bool MatchesSpecialRecurrenceDay(DateTime date, SpecialRecurrenceDays day)

@@ -51,12 +51,12 @@ namespace Aufgaben.Data
 			if (File.Exists(fileName))
 			{
 				var reader = new XmlSerializer(typeof(Releasedata));
-				var file = new StreamReader(fileName);
+				using (var file = new StreamReader(fileName))
+				{
+					var data = (Releasedata) reader.Deserialize(file);
 
-				var data = (Releasedata) reader.Deserialize(file);
-				file.Close();
-
-				_instance = data;
+					_instance = data;
+				}
 			}
 			else
 			{

@@ -224,13 +224,13 @@ public class Settings
     ///</summary>
     public static string GetDataPath()
     {
-        // With a debugger attached the data always sits next to the executable, even if the
-        // registry names another folder.
-        if (Debugger.IsAttached || IsPortableVersion())
+        using var regKey = Registry.CurrentUser.OpenSubKey("Software\\Calravex\\Aufgaben");
+        // The portable version always keeps its data next to the executable; so does a run with a
+        // debugger attached, unless the registry names another folder (a moved data folder).
+        if (IsPortableVersion() || (Debugger.IsAttached && regKey?.GetValue("dataPath") == null))
         {
             return Path.Combine(GetApplicationDirectory(), "daten");
         }
-        var regKey = Registry.CurrentUser.OpenSubKey("Software\\Calravex\\Aufgaben");
 
         // A data folder stored in the registry wins over the default folder under ApplicationData.
         if (regKey?.GetValue("dataPath") != null)
@@ -444,6 +444,7 @@ public class Settings
                     regKey.DeleteValue("Aufgaben");
                 }
             }
+            regKey.Close();
         }
         else
         {
@@ -594,9 +595,6 @@ public class Settings
         {
             if (!Kategorien.Contains(cat))
             {
-                // Also raises CategoriesChanged; together with the call in UpdateCategories the
-                // event is raised twice for one change.
-                CategoriesChanged?.Invoke(this, EventArgs.Empty);
                 return false;
             }
         }

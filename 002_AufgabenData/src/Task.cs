@@ -197,13 +197,10 @@ namespace Aufgaben.Data
                 BeginDate = task.BeginDate;
                 DueDate = task.DueDate;
 
-                // A null source alert leaves the current alert in place rather than clearing it.
-                if(task.Alert != null)
-				{
-            	    Alert = task.Alert.Clone();
-				}
+                Alert = task.Alert?.Clone();
 
                 Done = task.Done;
+                FinishedAtDate = task.FinishedAtDate;
                 AlarmSound = task.AlarmSound;
                 SyncronizeDates = task.SyncronizeDates;
                 DeleteFinishedTasks = task.DeleteFinishedTasks;

@@ -306,7 +306,7 @@ namespace Aufgaben.Data
                 Logger.Instance.Debug("End SaveTasks");
                 return new FileInfo(GetTasksFileName()).Length - fileSizeBefore;
             }
-			catch (FileNotFoundException ex)
+			catch (IOException ex)
 			{
 				Logger.Instance.Exception(Logger.LogLevel.Fatal, "Fehler bei SaveTasks", ex);
 				if (MessageBox.Show("Die Aufgaben konnten nicht gespeichert werden. Bitte überprüfen Sie, ob der Datenträger, auf dem die Aufgaben-Daten gespeichert sind, verfügbar ist.\n\nAufgetretener Fehler: \n" + ex.Message, "Warnung", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation) == DialogResult.Retry)
@@ -351,11 +351,8 @@ namespace Aufgaben.Data
 				info = task.GetRecurrenceInfoForTooltip();
 			}
 
-			// The tooltip is set only when there is text, so a reused cell keeps its old tooltip.
-			if (info != string.Empty)
-			{
-				cell.ToolTipText = info;
-			}
+			// Also set when empty, so a reused cell loses a tooltip that no longer applies.
+			cell.ToolTipText = info;
 		}
 
 		private static string GetTasksFileName()

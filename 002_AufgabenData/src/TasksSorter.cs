@@ -65,8 +65,8 @@ namespace Aufgaben.Data
 
         private static void sortTaskListByCategory()
         {
-            // Ascending ties break on due date then begin date; Prio is used only when descending.
-            _filteredList = Settings.Instance.SortOrderDesc ? _filteredList.OrderByDescending(t => t.Cathegory).ThenByDescending(t => t.DueDate).ThenByDescending(t => t.BeginDate).ThenByDescending(t => t.Prio).ToList() : _filteredList.OrderBy(t => t.Cathegory).ThenBy(t => t.DueDate).ThenBy(t => t.BeginDate).ThenBy(t => t.BeginDate).ToList();
+            // Ties break on due date, then begin date, then Prio.
+            _filteredList = Settings.Instance.SortOrderDesc ? _filteredList.OrderByDescending(t => t.Cathegory).ThenByDescending(t => t.DueDate).ThenByDescending(t => t.BeginDate).ThenByDescending(t => t.Prio).ToList() : _filteredList.OrderBy(t => t.Cathegory).ThenBy(t => t.DueDate).ThenBy(t => t.BeginDate).ThenBy(t => t.Prio).ToList();
         }
 
         private static void sortTaskListByCheckedState()

@@ -54,6 +54,11 @@ namespace Aufgaben.Tests
 
             // Every week on Monday and Thursday: Monday 4 March -> Thursday 7 March.
             Assert.Equal(new DateTime(2024, 3, 7), Next(Rec(Types.RecurrenceWeekly, 1, DayOfWeek.Monday, DayOfWeek.Thursday), 2024, 3, 4));
+            // Interval 0 with several days steps like interval 1: Thursday 7 March -> Monday 11 March.
+            Assert.Equal(new DateTime(2024, 3, 11), Next(Rec(Types.RecurrenceWeekly, 0, DayOfWeek.Monday, DayOfWeek.Thursday), 2024, 3, 7));
+            // Every 2nd week on Monday and Sunday, the week running Monday to Sunday: Sunday
+            // 10 March -> Monday 18 March.
+            Assert.Equal(new DateTime(2024, 3, 18), Next(Rec(Types.RecurrenceWeekly, 2, DayOfWeek.Monday, DayOfWeek.Sunday), 2024, 3, 10));
 
             // Every 3rd Monday: from a Monday three weeks on, from another day the next Monday.
             var every3rdMonday = Rec(Types.RecurrenceWeekly, 3, DayOfWeek.Monday);

@@ -87,6 +87,20 @@ namespace Aufgaben.Tests
         }
 
         [Fact]
+        public void AssignTakesOverARemovedAlertAndTheFinishDate()
+        {
+            var original = WithAlert(NewTask("Arzt anrufen", Day(0), Day(1)), Day(1).AddHours(9));
+            var edited = original.Copy();
+            edited.DeleteAlert();
+            original.Assign(edited);
+            Assert.False(original.HasAlert);
+
+            edited.SetFinished();
+            original.Assign(edited);
+            Assert.Equal((true, edited.FinishedAtDate), (original.Done, original.FinishedAtDate));
+        }
+
+        [Fact]
         public void DeleteActiveTaskFromSequenceMovesTheTaskToItsNextOccurrence()
         {
             // Weekly on Mondays; due Monday 4 March 2024.
