@@ -26,16 +26,16 @@ namespace Aufgaben.Dialogs
                 {
                     case AlertPosition.BottomRight:
                         // Working area 1920x1040 and form 300x100 gives location (1620, 940).
-                        form.Location = new Point(screenWorkspace.Width - form.Width, screenWorkspace.Bottom - form.Height);
+                        form.Location = new Point(screenWorkspace.Right - form.Width, screenWorkspace.Bottom - form.Height);
                         break;
                     case AlertPosition.TopRight:
-                        form.Location = new Point(screenWorkspace.Width - form.Width, 0);
+                        form.Location = new Point(screenWorkspace.Right - form.Width, screenWorkspace.Top);
                         break;
                     case AlertPosition.BottomLeft:
-                        form.Location = new Point(0, screenWorkspace.Bottom - form.Height);
+                        form.Location = new Point(screenWorkspace.Left, screenWorkspace.Bottom - form.Height);
                         break;
                     case AlertPosition.TopLeft:
-                        form.Location = new Point(0, 0);
+                        form.Location = new Point(screenWorkspace.Left, screenWorkspace.Top);
                         break;
                 }
             }

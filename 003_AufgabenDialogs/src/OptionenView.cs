@@ -141,6 +141,8 @@ namespace Aufgaben.Dialogs
         {
           MessageBox.Show("Die gewählte Datei ist nicht kompatibel. Bitte wählen Sie eine andere Datei.",
                           "Fehler bei der Wiedergabe", MessageBoxButtons.OK, MessageBoxIcon.Error);
+          // Back to the play state, as after Stop.
+          CloseMP3File();
         }
       }
     }

@@ -166,7 +166,7 @@ namespace Aufgaben.Dialogs
 
                     // NumericUpDown.Value throws ArgumentOutOfRangeException outside
                     // Minimum..Maximum (1..999); e.g. 0 or 1000 falls back to 1 in both the
-                    // control and the data.
+                    // control and the data, here and for the workday spinner below.
                     try
                     {
                         // interval must be within numeric updwon control bounds:1..999
@@ -182,7 +182,15 @@ namespace Aufgaben.Dialogs
                 else
                 {
                     radioButtonEveryWorkDay.Checked = true;
-                    numericUpDownWorkDayFrequency.Value = recurrenceData.RecurrenceInterval;
+                    try
+                    {
+                        numericUpDownWorkDayFrequency.Value = recurrenceData.RecurrenceInterval;
+                    }
+                    catch (ArgumentOutOfRangeException)
+                    {
+                        numericUpDownWorkDayFrequency.Value = 1;
+                        recurrenceData.RecurrenceInterval = 1;
+                    }
                 }
             }
 

@@ -42,6 +42,9 @@ namespace Aufgaben.Dialogs {
                 NthSpecialDayInMonth = 0,
                 DayInMonth = DateTime.Today.Day
             };
+            // The designer's day field shows 1; it shows the stored day instead (its handler
+            // writes the same value back).
+            numericUpDownDayInMonth.Value = recurrenceData.DayInMonth;
         }
 
         private void comboBoxPosition_SelectedIndexChanged(object sender, EventArgs e) {
@@ -203,9 +206,16 @@ namespace Aufgaben.Dialogs {
                     } else {
                         radioButtonEveryNthDayInMonth.Checked = true;
                         // Values outside 1..999 for the interval or 1..31 for the day make
-                        // NumericUpDown throw ArgumentOutOfRangeException. Each assignment also
-                        // fires its ValueChanged handler, which writes the same value back.
-                        numericUpDownInterval.Value = recurrenceData.RecurrenceInterval;
+                        // NumericUpDown throw ArgumentOutOfRangeException; an interval such as 0
+                        // falls back to 1 in the control and the data, as in the daily view.
+                        // Each assignment also fires its ValueChanged handler, which writes the
+                        // same value back.
+                        try {
+                            numericUpDownInterval.Value = recurrenceData.RecurrenceInterval;
+                        } catch (ArgumentOutOfRangeException) {
+                            numericUpDownInterval.Value = 1;
+                            recurrenceData.RecurrenceInterval = 1;
+                        }
                         numericUpDownDayInMonth.Value = recurrenceData.DayInMonth;
                     }
                 }

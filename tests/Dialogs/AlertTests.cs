@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Aufgaben.Data;
 using Aufgaben.Dialogs;
@@ -96,6 +97,34 @@ namespace Aufgaben.Tests
                 // The window saved the snooze when it closed.
                 TasksController.LoadTasks();
                 Assert.True(TasksController.Tasks.Single().Alert.AlertIsSnoozed);
+            }
+        }
+
+        /// <summary>
+        /// A taskbar at the top and one at the left leave the screen's working area away from its
+        /// origin. Mono reads the working area from the desktop once, into the screen it keeps;
+        /// the test sets it there.
+        /// </summary>
+        [Fact]
+        public void AlertIsPlacedInsideTheWorkingArea()
+        {
+            var workarea = typeof(Screen).GetField("workarea", BindingFlags.NonPublic | BindingFlags.Instance);
+            var screen = Screen.PrimaryScreen;
+            var whole = screen.WorkingArea;
+            workarea.SetValue(screen, new Rectangle(100, 40, 1000, 700));
+            try
+            {
+                using (new TempDataFolder())
+                {
+                    Prepare();
+                    Settings.Instance.AlertPosition = AlertPosition.TopRight;
+                    var view = ShowAlert(AddDueTask("Zählerstand ablesen"));
+                    Assert.Equal(new Point(1100 - view.Width, 40), view.Location);
+                }
+            }
+            finally
+            {
+                workarea.SetValue(screen, whole);
             }
         }
 

@@ -52,7 +52,7 @@ namespace Aufgaben.Tests
         private static Form find(string name) =>
             Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f.Name == name || f.GetType().Name == name));
 
-        private static T get<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+        private static T get<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         /// <summary>Clicks after the timer tick has returned, so a message box it opens does not block the timer.</summary>
         private static void click(Form form, string button) => form.BeginInvoke(new Action(get<Button>(form, button).PerformClick));
@@ -222,6 +222,28 @@ namespace Aufgaben.Tests
                 Assert.Equal(expected.AddHours(18), task.DueDate);
                 Assert.Equal(expected.AddDays(-1).Add(new TimeSpan(7, 30, 0)), task.BeginDate);
             }
+        }
+
+        /// <summary>
+        /// The recurrence views store what they show: a new monthly rule keeps the day its field
+        /// shows, and an interval outside the spinners' 1..999 (e.g. 0 in a data file) becomes 1.
+        /// </summary>
+        [Fact]
+        public void RecurrenceViewsStoreWhatTheyShow()
+        {
+            var monthly = new RecurrenceMonthlyView();
+            Assert.Equal(monthly.RecurrenceData.DayInMonth, (int)get<NumericUpDown>(monthly, "numericUpDownDayInMonth").Value);
+            monthly.RecurrenceData = new Recurrence { RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceMonthly1, RecurrenceInterval = 0, DayInMonth = 15 };
+            Assert.Equal((1, 1m), (monthly.RecurrenceData.RecurrenceInterval, get<NumericUpDown>(monthly, "numericUpDownInterval").Value));
+
+            var daily = new RecurrenceDailyDetailsView
+            {
+                RecurrenceData = new Recurrence { RecurrenceType = Recurrence.RecurrenceTypes.RecurrenceWorkDay, RecurrenceInterval = 0 }
+            };
+            Assert.Equal((1, 1m), (daily.RecurrenceData.RecurrenceInterval, get<NumericUpDown>(daily, "numericUpDownWorkDayFrequency").Value));
+            // The radio buttons still set the type afterwards.
+            get<RadioButton>(daily, "radioButtonEveryDay").Checked = true;
+            Assert.Equal(Recurrence.RecurrenceTypes.RecurrenceDaily, daily.RecurrenceData.RecurrenceType);
         }
 
         [Fact]
