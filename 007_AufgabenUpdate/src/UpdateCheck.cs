@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -101,7 +103,8 @@ public class UpdateCheck
 
     private void backgroundWorkerDownloadUpdateExe_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        runUpdater();
+        // A failed download leaves no update file (downloadUpdateExe), so there is nothing to install.
+        if (File.Exists(localUpdateExe)) runUpdater();
     }
 
     private void BackgroundWorkerDownloadUpdateInfoDoWork(object sender, DoWorkEventArgs e)
@@ -132,8 +135,10 @@ public class UpdateCheck
                 backgroundWorkerDownloadUpdateExe.RunWorkerAsync();
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            if (!AutoCheck)
+                ShowErrorMessage("Beim Prüfen der Update-Infos ist ein Fehler aufgetreten.", ex.Message);
         }
     }
 
@@ -162,6 +167,8 @@ public class UpdateCheck
             catch (Exception ex)
             {
                 Logger.Instance.Error("Fehler beim Herunterladen der Aktualisierungsdatei", ex.Message);
+                // a partial file must not be taken for the update
+                File.Delete(localUpdateExe);
             }
         }
     }
@@ -289,14 +296,34 @@ public class UpdateCheck
                         !Settings.IsPortableVersion())
                         p.StartInfo.Verb = "runas"; // Ausführung als Administrator
 
+                    // Any process of the user can write to the temp folder: the updater and its DLLs are
+                    // held open read-only until it has started, so that nothing replaces them, and it
+                    // starts only when they equal the files in the program folder.
+                    var copies = new List<FileStream>();
                     try
                     {
+                        foreach (var file in new[] { "updater.exe", "Aufgaben.Tools.dll", "Calravex.Utils.dll", "Aufgaben.Data.dll" })
+                        {
+                            var copy = file == "updater.exe" ? updateInfoPath : Path.Combine(Path.GetTempPath(), "aufgaben_update", file);
+                            copies.Add(new FileStream(copy, FileMode.Open, FileAccess.Read, FileShare.Read));
+                            if (!File.ReadAllBytes(copy).SequenceEqual(File.ReadAllBytes(Path.Combine(Application.StartupPath, file))))
+                                return false;
+                        }
+
                         p.Start();
                     }
                     catch (Win32Exception)
                     {
                         // Aktualisierung wurde als Admin nicht zugelassen -> dann nehmen wir diesen Pfad eben nicht
                         return false;
+                    }
+                    catch (IOException)
+                    {
+                        return false;
+                    }
+                    finally
+                    {
+                        foreach (var copy in copies) copy.Dispose();
                     }
                 }
             }
