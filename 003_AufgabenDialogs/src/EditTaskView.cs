@@ -236,7 +236,7 @@ namespace Aufgaben.Dialogs
             }
             else if (Task.HasAlert)
             {
-                // Turned off rather than removed, so that Task.Assign carries it over.
+                // Turned off rather than removed, so that its time is shown again when it is switched on.
                 Task.AlertEnabled = false;
                 Task.Alert.AlertIsSnoozed = false;
             }
