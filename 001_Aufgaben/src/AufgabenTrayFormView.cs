@@ -272,6 +272,8 @@ namespace Aufgaben
                     generateQuickAlarmTemplatesMenu();
                 }
 
+                // ShowDialog does not dispose the form when it closes.
+                editQuickAlarmsView.Dispose();
                 editQuickAlarmsView = null;
             }
         }
@@ -326,6 +328,9 @@ namespace Aufgaben
             catch (Exception ex)
             {
                 Logger.Instance.Exception(Logger.LogLevel.Warn, "unkritische Exception beim Beenden", ex);
+                // Only an alert window that did open restarts the timer when it closes.
+                timerAlarm.Enabled = multipleAufgabenErinnerungView == null &&
+                                     Application.OpenForms.Cast<Form>().All(f => f.Name != "AufgabenErinnerungView");
             }
         }
 
@@ -342,13 +347,16 @@ namespace Aufgaben
             catch (Exception ex)
             {
                 Logger.Instance.Error("Fehler beim Zeigen des Erinnerungsfensters für mehrere Erinnerungen", ex);
+                // A window that was not shown never closes, which would restart the alarm timer.
+                multipleAufgabenErinnerungView = null;
+                timerAlarm.Enabled = true;
             }
         }
 
         private void SystemEvents_PowerModeChanged(object sender, PowerModeChangedEventArgs e)
         {
-            // The anniversary timer stopped on Suspend is restarted only when ShowDialogWhenAwake
-            // is set. Sleep blocks the raising thread for 2 s.
+            // The anniversary timer stopped on Suspend is restarted on Resume; the anniversaries
+            // are shown only when ShowDialogWhenAwake is set. Sleep blocks the raising thread for 2 s.
             if (AnniversaryList.Instance.ShowDialogWhenAwake && e.Mode == PowerModes.Resume)
             {
                 Thread.Sleep(2000);
@@ -357,6 +365,10 @@ namespace Aufgaben
                     AnniversaryController.Instance.ShowAnniversaries(true);
                 else
                     AnniversaryController.ShowAnniversaryTrayInfo();
+            }
+            else if (e.Mode == PowerModes.Resume)
+            {
+                AnniversaryController.Instance.StartTimer();
             }
 
             if (e.Mode == PowerModes.Suspend)
@@ -387,7 +399,8 @@ namespace Aufgaben
         {
             // The timer is stopped first so its 1-second ticks cannot stack up while an alert
             // window is open or a check is running. It is restarted by showAlarm when nothing is
-            // due or alerts are paused, by AlertWindow_Closed, or by a RefreshTaskList event.
+            // due, alerts are paused or the check fails with no alert window open, by
+            // AlertWindow_Closed, or by a RefreshTaskList event.
             timerAlarm.Enabled = false;
             MainController.BackupData(false);
             if (noBlockingTasksFound())

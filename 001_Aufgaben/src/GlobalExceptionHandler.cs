@@ -33,8 +33,8 @@ namespace Aufgaben
         public static void SendException(Exception exception, string exceptionDetails,
             string userDetails, string userMailAdress)
         {
-            // Each call replaces the shared worker field; a second report started before the first
-            // completes makes the completion handler dispose the newer worker.
+            // Each call replaces the shared worker field; the completion handler disposes the
+            // worker that completed.
             bg = new BackgroundWorker();
             bg.DoWork += bg_DoWork;
             bg.RunWorkerCompleted += Bg_RunWorkerCompleted;
@@ -108,7 +108,7 @@ namespace Aufgaben
         }
         private static void Bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            bg.Dispose();
+            ((BackgroundWorker)sender).Dispose();
         }
 
         private static string GetDetailedSystemInformations()
@@ -143,21 +143,21 @@ namespace Aufgaben
 
             sb.AppendLine("-----------------------------------------------------------");
             sb.AppendLine("Data Path: " + Settings.GetDataPath());
-            // TargetSite below can be null (for example with no managed frame), which would make
-            // building the report throw.
+            // TargetSite below is null for an exception that was never thrown (for example an
+            // inner exception created with its outer one); the method name then stays empty.
             sb.AppendLine("Tasks-Count: " + TasksController.Tasks.Count);
 
             sb.AppendLine("Type: " + ex.GetType());
             sb.AppendLine("Message: " + ex.Message);
             sb.AppendLine("Source: " + ex.Source);
-            sb.AppendLine("Method Name: " + ex.TargetSite.Name);
+            sb.AppendLine("Method Name: " + ex.TargetSite?.Name);
             sb.AppendLine("-----------------------------------------------------");
             sb.AppendLine(ex.StackTrace);
             if (ex.InnerException != null)
             {
                 sb.AppendLine("------------- INNER EXCEPTION --------------");
                 sb.AppendLine("Message: " + ex.InnerException.Message);
-                sb.AppendLine("Method Name: " + ex.InnerException.TargetSite.Name);
+                sb.AppendLine("Method Name: " + ex.InnerException.TargetSite?.Name);
                 sb.AppendLine("-----------------------------------------------------");
                 sb.AppendLine(ex.InnerException.StackTrace);
             }
@@ -187,20 +187,22 @@ namespace Aufgaben
             {
                 // A missing module is the likely cause of FileNotFoundException; Application.Exit
                 // only posts the exit, so the message check below still runs.
-                if (!allModulesArePresent())
+                bool handled = !allModulesArePresent();
+                if (handled)
                 {
                     Application.Exit();
                 }
                 if (ex.Message.Contains("Could not load file or assembly 'System.Core, "))
                 {
+                    handled = true;
                     Logger.Instance.Error(ex.Message, ex.StackTrace);
                     MessageBox.Show(@"Die gewählte Funktion kann nicht ausgeführt werden, da Ihr System nicht auf dem aktuellen Stand ist." + "\r\n" +
                                     @"Bitte führen Sie Windows-Update aus um die verfügbaren Updates für das Microsoft .Net Framework zu installieren.",
                         "MessageTitle", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // Every FileNotFoundException counts as handled, so none of them reaches the
-                // report dialog.
-                return true;
+                // Only a missing module or an outdated framework counts as handled; any other
+                // missing file reaches the report dialog.
+                return handled;
             }
             return false;
         }
@@ -236,11 +238,12 @@ namespace Aufgaben
 
         private static void ShowException(Exception ex)
         {
-            // Details are collected before classification so the same text goes into the dialog
-            // and the report.
-            string exceptionDetails = GetExceptionDetails(ex);
+            // Details are collected only after classification: a missing module, which a known
+            // exception may report, would make collecting them throw. The same text goes into the
+            // dialog and the report.
             if (!isKnownException(ex))
             {
+                string exceptionDetails = GetExceptionDetails(ex);
                 using (UnhandedExceptionView view = new UnhandedExceptionView())
                 {
                     view.ExceptionDetails = exceptionDetails;

@@ -38,12 +38,14 @@ namespace Aufgaben
         private static int getNetReleaseFromRegistry()
         {
             // A missing key or value yields 0, which is treated as "too old".
-            object releaseKey = Microsoft.Win32.Registry.LocalMachine
-              .OpenSubKey(@"Software\Microsoft\NET Framework Setup\NDP\v4\Client")
-              ?.GetValue("Release");
-            if (releaseKey != null)
+            using (var key = Microsoft.Win32.Registry.LocalMachine
+              .OpenSubKey(@"Software\Microsoft\NET Framework Setup\NDP\v4\Client"))
             {
-                return Convert.ToInt32(releaseKey);
+                object releaseKey = key?.GetValue("Release");
+                if (releaseKey != null)
+                {
+                    return Convert.ToInt32(releaseKey);
+                }
             }
 
             return 0;

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Aufgaben.Data;
+using Aufgaben.Geburtstagsliste;
 using Aufgaben.GUI;
 using Microsoft.Win32;
 using Xunit;
@@ -149,6 +150,133 @@ namespace Aufgaben.Tests
         }
 
         [Fact]
+        public void QuickAlarmTemplateEditorDeletesTheSelectedRowsAndAsksForAChangedBegin()
+        {
+            using (new TempDataFolder())
+            {
+                setQuietStart();
+                saveTasks();
+                foreach (var (title, begin) in new[] { ("Tee", 5), ("Pizza", 10), ("Wäsche", 15) })
+                    Settings.Instance.QuickAlarmTemplates.Add(new QuickAlarmTemplate { Title = title, Value = 5, BeginBeforeMinutes = begin });
+                List<string> left = null;
+                int step = 0;
+                Exception error = null;
+                var steps = new System.Windows.Forms.Timer { Interval = 200 };
+                steps.Tick += (s, e) =>
+                {
+                    EditQuickAlarmsView editor = Application.OpenForms.OfType<EditQuickAlarmsView>().FirstOrDefault(f => f.Visible);
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && f != editor);
+                    var grid = editor?.Controls.Find("dataGridViewPlusQuickAlarmTemplates", true).OfType<DataGridView>().Single();
+                    try
+                    {
+                        if (editor == null) return;
+                        if (step == 0)
+                        {
+                            // As a click on the second row and a Ctrl+click on the first select them.
+                            grid.ClearSelection();
+                            grid.Rows[1].Selected = true;
+                            grid.Rows[0].Selected = true;
+                            editor.BeginInvoke(new Action(field<ToolStripMenuItem>(editor, "deleteEntryToolStripMenuItem").PerformClick));
+                        }
+                        else if (step == 2)
+                        {
+                            left = grid.Rows.Cast<DataGridViewRow>().Select(r => ((QuickAlarmTemplate)r.DataBoundItem).Title).ToList();
+                            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                            editor.Controls.Find("numericUpDownBeginMinutesBefore", true).OfType<NumericUpDown>().Single().Value = 30;
+                            editor.BeginInvoke(new Action(field<Button>(editor, "buttonSave").PerformClick));
+                        }
+                        // Steps 1 and 3 answer the question of deleting and of taking over the edit.
+                        else if (box == null) return;
+                        else box.DialogResult = DialogResult.Yes;
+                        if (++step == 4) steps.Stop();
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                        steps.Stop();
+                        editor.Close();
+                    }
+                };
+                runTray(tray =>
+                {
+                    steps.Start();
+                    field<ToolStripMenuItem>(tray, "SchnellErinnerungsVorlagenBearbeitenToolStripMenuItem").PerformClick();
+                });
+                steps.Dispose();
+                if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+                Assert.Equal(new[] { "Wäsche" }, left);
+                Assert.Equal(4, step);
+                QuickAlarmTemplate kept = Settings.Instance.QuickAlarmTemplates.Single();
+                Assert.Equal("Wäsche", kept.Title);
+                Assert.Equal(30, kept.BeginBeforeMinutes);
+            }
+        }
+
+        [Fact]
+        public void AlarmTimerRunsOnWhenAnAlertWindowCannotOpen()
+        {
+            using (new TempDataFolder())
+            {
+                setQuietStart();
+                // The settings allow a snooze time of up to 9999 minutes, the alert window's field
+                // only 1440, so the window cannot be created.
+                Settings.Instance.DefaultAlarmSleep = 2000;
+                Task due = task("fällig", 1);
+                due.CreateNewAlert();
+                due.Alert.AlertTime = DateTime.Now.AddMinutes(-5);
+                saveTasks(due);
+                bool running = false;
+                try
+                {
+                    runTray(tray =>
+                    {
+                        var watch = Stopwatch.StartNew();
+                        while (watch.Elapsed.TotalSeconds < 2.5)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        running = field<System.Windows.Forms.Timer>(tray, "timerAlarm").Enabled;
+                    });
+                }
+                finally
+                {
+                    Settings.Instance.DefaultAlarmSleep = 10;
+                }
+                Assert.True(running);
+            }
+        }
+
+        [Fact]
+        public void ResumeRestartsTheAnniversaryTimerAlsoWithoutTheWakeReminder()
+        {
+            using (new TempDataFolder())
+            {
+                setQuietStart();
+                saveTasks();
+                AnniversaryList.Instance.ShowDialogWhenAwake = false;
+                bool running = false;
+                try
+                {
+                    runTray(tray =>
+                    {
+                        // Mono raises no PowerModeChanged: the tray's handler is called as the event would.
+                        MethodInfo handler = typeof(AufgabenTrayFormView).GetMethod("SystemEvents_PowerModeChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+                        handler.Invoke(tray, new object[] { null, new PowerModeChangedEventArgs(PowerModes.Suspend) });
+                        handler.Invoke(tray, new object[] { null, new PowerModeChangedEventArgs(PowerModes.Resume) });
+                        running = field<System.Windows.Forms.Timer>(AnniversaryController.Instance, "CheckAnniversaryTimer").Enabled;
+                    });
+                }
+                finally
+                {
+                    AnniversaryList.Instance.ShowDialogWhenAwake = true;
+                }
+                Assert.True(running);
+            }
+        }
+
+        [Fact]
         public void ExitQuestionWithDontShowAgainStoresShowExitQuestionFalse()
         {
             using (var folder = new TempDataFolder())
@@ -267,7 +395,8 @@ namespace Aufgaben.Tests
                 answer.Start();
                 try
                 {
-                    throw new InvalidOperationException("Testfehler");
+                    // The inner exception was never thrown itself, so it has no TargetSite.
+                    throw new InvalidOperationException("Testfehler", new ArgumentException("innen"));
                 }
                 catch (InvalidOperationException ex)
                 {
@@ -278,6 +407,7 @@ namespace Aufgaben.Tests
                     answer.Dispose();
                 }
                 Assert.Contains("Message: Testfehler", details);
+                Assert.Contains("Message: innen", details);
                 // The system details are WMI's, which the stand-in answers from this machine and the
                 // registry stand-in.
                 string memTotal = File.ReadAllLines("/proc/meminfo").First(l => l.StartsWith("MemTotal:"))

@@ -74,7 +74,7 @@ namespace Aufgaben.GUI
 
     bool aktuellerDatensatzWurdeGeaendert()
     {
-      return titelWeichtAb() || wertWeichtAb() || einheitWeichtAb();
+      return titelWeichtAb() || wertWeichtAb() || einheitWeichtAb() || beginnWeichtAb();
     }
 
     private void buttonNeu_Click(object sender, EventArgs e)
@@ -162,11 +162,11 @@ namespace Aufgaben.GUI
         string pluralOrSingular = dataGridViewPlusQuickAlarmTemplates.SelectedRows.Count > 1 ? "gewählten Erinnerungsvorlagen" : "gewählte Erinnerungsvorlage";
         if (MessageBox.Show($"Wollen Sie die {pluralOrSingular} wirklich löschen?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
-          // The grid is not notified of List removals, so SelectedRows stays stable during this
-          // loop until refreshDataSource rebuilds it.
-          foreach (var row in dataGridViewPlusQuickAlarmTemplates.SelectedRows)
-            if (((DataGridViewRow)row).DataBoundItem is QuickAlarmTemplate quickAlarmTemplate)
-              QuickAlarmTemplates.Remove(quickAlarmTemplate);
+          // A row's DataBoundItem reads the list by the row's index, so the templates are taken
+          // from the selected rows before the first removal shifts the list.
+          foreach (var quickAlarmTemplate in dataGridViewPlusQuickAlarmTemplates.SelectedRows.Cast<DataGridViewRow>()
+                     .Select(row => row.DataBoundItem).OfType<QuickAlarmTemplate>().ToList())
+            QuickAlarmTemplates.Remove(quickAlarmTemplate);
 
           refreshDataSource();
         }
@@ -183,6 +183,11 @@ namespace Aufgaben.GUI
       dataGridViewPlusQuickAlarmTemplates.DataSource = QuickAlarmTemplates;
     }
 
+    bool beginnWeichtAb()
+    {
+      return !currentQuickAlarmTemplate.BeginBeforeMinutes.Equals((int)numericUpDownBeginMinutesBefore.Value);
+    }
+
     bool einheitWeichtAb()
     {
       return !currentQuickAlarmTemplate.Unit.Name.Equals(getSelectedUnit().Name);
@@ -196,8 +201,10 @@ namespace Aufgaben.GUI
     private void refreshDataSource()
     {
       // A plain List raises no change notifications, and assigning the same instance again does
-      // not rebind, so the source is cleared first to make the grid re-read the list.
+      // not rebind, so the source is cleared first to make the grid re-read the list. Its
+      // CurrencyManager is refreshed as well: it would keep a row position beyond a shrunk list.
       dataGridViewPlusQuickAlarmTemplates.DataSource = null;
+      ((CurrencyManager)BindingContext[QuickAlarmTemplates]).Refresh();
       dataGridViewPlusQuickAlarmTemplates.DataSource = QuickAlarmTemplates;
     }
 
@@ -229,7 +236,7 @@ namespace Aufgaben.GUI
 
     bool wertWeichtAb()
     {
-      return !currentQuickAlarmTemplate.Minutes.Equals((int)numericUpDownValue.Value);
+      return !currentQuickAlarmTemplate.Value.Equals((int)numericUpDownValue.Value);
     }
 
     protected override void Dispose(bool disposing)
