@@ -224,7 +224,7 @@ namespace Aufgaben.Dialogs
             // numericUpDownSnooze
             //
             numericUpDownSnooze.Location = new Point(12, 234);
-            numericUpDownSnooze.Maximum = 1440;
+            numericUpDownSnooze.Maximum = 9999;
             numericUpDownSnooze.Minimum = 1;
             numericUpDownSnooze.Name = "numericUpDownSnooze";
             numericUpDownSnooze.Size = new Size(60, 20);

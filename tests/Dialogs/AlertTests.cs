@@ -79,7 +79,11 @@ namespace Aufgaben.Tests
                 var task = AddDueTask("Zahnarzt anrufen");
                 Assert.True(task.AlertDateExceeded);
 
+                // The snooze field offers the default of the settings, which allow up to 9999 minutes.
+                Settings.Instance.DefaultAlarmSleep = 2000;
                 var view = ShowAlert(task);
+                Settings.Instance.DefaultAlarmSleep = 10;
+                Assert.Equal(2000, Find<NumericUpDown>(view, "numericUpDownSnooze").Value);
                 Assert.Equal(new Point(0, 0), view.Location);
                 Assert.Equal("Zahnarzt anrufen", Find<Label>(view, "labelTitle").Text);
                 Find<NumericUpDown>(view, "numericUpDownSnooze").Value = 15;

@@ -219,9 +219,9 @@ namespace Aufgaben.Tests
             using (new TempDataFolder())
             {
                 setQuietStart();
-                // The settings allow a snooze time of up to 9999 minutes, the alert window's field
-                // only 1440, so the window cannot be created.
-                Settings.Instance.DefaultAlarmSleep = 2000;
+                // A snooze time above the 9999 minutes that the settings window and the alert
+                // window's field allow (from an edited settings file): the window cannot be created.
+                Settings.Instance.DefaultAlarmSleep = 10000;
                 Task due = task("fällig", 1);
                 due.CreateNewAlert();
                 due.Alert.AlertTime = DateTime.Now.AddMinutes(-5);
