@@ -97,7 +97,7 @@ namespace Aufgaben.Tests
             foreach (var part in new[]
             {
                 "<meta charset=\"UTF-8\" />", "<meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge\" />",
-                "<title>Geburtstage</title>", " font-size: 12px;", "<meta name=\"author\" value=\"Aufgaben\" />",
+                "<title>Geburtstage</title>", " font-size: 12px;", "<meta name=\"author\" content=\"Aufgaben\" />",
                 "<table border=\"1\" style=\"border-radius: 4px; border-collapse: collapse;\">", "<th>Name</th>",
                 "<td>Anna &amp; Ben</td>", "<td>&lt;1.1.&gt;</td>",
                 "<img src=\"bild.png\" alt=\"Bild\" style=\"box-shadow: 5px 5px 10px #ddd;\" />", "<p style=\"color: blue;\">Text</p>"
@@ -113,6 +113,27 @@ namespace Aufgaben.Tests
             Assert.StartsWith("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\"", output);
             Assert.Contains("<img src=\"bild.png\" alt=\"Bild\" style=\"box-shadow: 5px 5px 10px #ddd;\">", output);
             Assert.DoesNotContain(" />", output);
+        }
+
+        [Fact]
+        public void HtmlBuilderWritesRawStylesStrictDoctypeEndTagsAndTextChildren()
+        {
+            var html = new HtmlBuilder();
+            html.CreateBasicHtmlDocument();
+            html.AddStyleSection(new[] { new StyleDefinition { StyleTarget = "ul > li", CssStyles = new CssStyles().SetCssStyle("color", "red") } });
+            html.Head.AddTag(html.CreateStyleSection("td > a { font-family: \"Segoe UI\"; }"));
+            html.DocType = HtmlDocType.Html401Strict;
+
+            var output = html.ToHtml();
+            Assert.StartsWith("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01//EN\"", output);
+            Assert.Contains("ul > li", output);
+            Assert.Contains("td > a { font-family: \"Segoe UI\"; }", output);
+            Assert.Contains("<title></title>", output);
+
+            var paragraph = new HtmlTag("p");
+            paragraph.AddText("Anna & ");
+            paragraph.AddNewTag("b", "Ben");
+            Assert.Equal("Anna &amp; <b>Ben</b>", string.Concat(paragraph.ChildsToXElements()));
         }
 
         [Fact]
@@ -179,6 +200,60 @@ namespace Aufgaben.Tests
         }
 
         [Fact]
+        public void LoggerKeepsEveryLineOfSeveralThreadsAndWritesAgainAfterAFailedWrite()
+        {
+            var logger = Logger.Instance;
+            var (oldFile, oldAutopurge) = (logger.LogFileName, logger.Autopurge);
+            var logFile = FileIn("threads.log");
+            string WaitFor(string text)
+            {
+                var content = "";
+                for (var i = 0; i < 100 && !content.Contains(text); i++)
+                {
+                    Thread.Sleep(200);
+                    // Shared for writing, so reading does not hold up the logger's writes.
+                    using (var reader = new StreamReader(new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                        content = reader.ReadToEnd();
+                }
+                return content;
+            }
+            try
+            {
+                logger.Autopurge = false;
+                logger.LogFileName = logFile;
+                var start = new Barrier(8);
+                var threads = Enumerable.Range(0, 8).Select(_ => new Thread(() =>
+                {
+                    start.SignalAndWait();
+                    for (var i = 0; i < 500; i++)
+                        logger.Warn("Faden");
+                })).ToList();
+                threads.ForEach(t => t.Start());
+                threads.ForEach(t => t.Join());
+                logger.Warn("alle Fäden fertig");
+                var lines = WaitFor("alle Fäden fertig").Split('\n').Where(l => l.EndsWith("\tFaden")).ToList();
+                Assert.Equal(4000, lines.Count);
+
+                // While another program holds the file, the line waits for the next flush.
+                using (var locked = new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    logger.Warn("während gesperrt");
+                    Thread.Sleep(2500);
+                    Assert.DoesNotContain("während gesperrt", new StreamReader(locked).ReadToEnd());
+                }
+                logger.Warn("wieder frei");
+                var content = WaitFor("wieder frei");
+                Assert.Contains("während gesperrt", content);
+                Assert.Contains("wieder frei", content);
+            }
+            finally
+            {
+                logger.LogFileName = oldFile;
+                logger.Autopurge = oldAutopurge;
+            }
+        }
+
+        [Fact]
         public void FileFinderFindsByPatternsInSubfoldersAndStopsWhenCancelled()
         {
             FileIn("a.txt", "12345");
@@ -208,6 +283,27 @@ namespace Aufgaben.Tests
             finder.ExceptionThrown += (folder, ex) => failedFolder = folder;
             Find(P("fehlt"), "*.txt", true);
             Assert.Equal(P("fehlt"), failedFolder);
+        }
+
+        [Fact]
+        public void FileFinderStopsWhenFolderChangedCancels()
+        {
+            FileIn("a.txt");
+            FileIn(Path.Combine("sub", "b.txt"));
+            var finder = new FileFinder();
+            var found = new List<string>();
+            finder.FileFound += (FileFinder.FileItem item, out bool cancelSearch) => { found.Add(item.FileName); cancelSearch = false; };
+            finder.FolderChanged += (string folder, out bool cancelSearch) => cancelSearch = folder == dir;
+            finder.FindFiles(dir, "*.txt", true);
+            Assert.Empty(found);
+        }
+
+        [Fact]
+        public void LinkFileUtilsWritesAWebAddress()
+        {
+            var urlFile = P("seite.url");
+            new Calravex.Utils.System.LinkFileUtils().CreateUrlFile("https://www.example.org/", urlFile);
+            Assert.Equal(new[] { "[InternetShortcut]", "URL=https://www.example.org/" }, File.ReadAllLines(urlFile));
         }
 
         [Fact]

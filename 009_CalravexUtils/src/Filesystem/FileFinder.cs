@@ -121,6 +121,7 @@ namespace Calravex.Utils.Filesystem
                 {
                     FolderChanged(Root, out doCancelSearch);
                 }
+                if (doCancelSearch) return;
 
                 string[] Files;
 

@@ -5,6 +5,7 @@ namespace IWshRuntimeLibrary
 {
     /// <summary>IWshShortcut Interface</summary>
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [DefaultMember("FullName")]
     [Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
     [TypeIdentifier]
@@ -14,8 +15,9 @@ namespace IWshRuntimeLibrary
         [DispId(0)]
         string FullName
         {
-            // DispIds must match the WshShortcut type library; TypeIdentifier lets this local copy
-            // stand in for the COM interop type by its Guid.
+            // DispIds must match the WshShortcut type library: only some members are declared,
+            // so they are called late-bound through their DispIds, not by their vtable slots.
+            // TypeIdentifier lets this local copy stand in for the COM interop type by its Guid.
             [return: MarshalAs(UnmanagedType.BStr)]
             [DispId(0)]
             get;

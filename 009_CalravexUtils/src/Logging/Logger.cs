@@ -1,5 +1,6 @@
 using System;
-using System.Collections.Generic;
+using System.Collections;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -38,7 +39,8 @@ namespace Calravex.Utils.Logging
         private bool isEnabled;
         private string logFileName;
 
-        private readonly Queue<string> linesToWrite = new Queue<string>();
+        // Filled by the application's threads while the timer's thread empties it.
+        private readonly ConcurrentQueue<string> linesToWrite = new ConcurrentQueue<string>();
         public static Logger Instance => getInstance();
 
         /// <summary>
@@ -151,7 +153,7 @@ namespace Calravex.Utils.Logging
         public void Exception(LogLevel logLevel, string text, Exception exception)
         {
             log(logLevel, $"{text} {exception.GetType()} - {exception.Message} - \n{exception.StackTrace}\n" +
-                          $"{string.Join("\n", exception.Data)}");
+                          $"{string.Join("\n", exception.Data.Cast<DictionaryEntry>().Select(entry => $"{entry.Key}: {entry.Value}"))}");
         }
 
         public void Fatal(string text, params object[] data)
@@ -271,27 +273,34 @@ namespace Calravex.Utils.Logging
         /// </summary>
         private void FlushFlushTimerOnElapsed(object sender, ElapsedEventArgs elapsedEventArgs)
         {
-            if (linesToWrite.Any())
+            try
             {
-                flushLineBufferToDisk();
-
-                if (Autopurge)
+                if (linesToWrite.Any())
                 {
-                    PurgeLog();
+                    flushLineBufferToDisk();
+
+                    if (Autopurge)
+                    {
+                        PurgeLog();
+                    }
                 }
             }
-
-            // Restarted even when the queue was empty, which keeps polling every 2 seconds.
-            flushTimer.Start();
+            finally
+            {
+                // Restarted even when the queue was empty or a write failed, which keeps polling
+                // every 2 seconds.
+                flushTimer.Start();
+            }
         }
 
         private void flushLineBufferToDisk()
         {
-            while (linesToWrite.Any())
+            while (linesToWrite.TryPeek(out var line))
             {
-                var line = linesToWrite.Dequeue();
-                // Opens and closes the file once per line.
+                // Opens and closes the file once per line. A line leaves the queue only once it is
+                // written, so one whose write fails is written by the next flush.
                 writeLineToFile(line);
+                linesToWrite.TryDequeue(out line);
             }
         }
 

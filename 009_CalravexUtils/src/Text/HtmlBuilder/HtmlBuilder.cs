@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
-using Calravex.Utils.ExtentionMethods;
 
 namespace Calravex.Utils.Text.HtmlBuilder {
 
@@ -75,10 +74,9 @@ namespace Calravex.Utils.Text.HtmlBuilder {
                 return docType;
             }
             set {
-                // Html401Strict only stores the enum value and keeps the previous doctype text.
                 docType = value;
                 switch ( value ) {
-                    case ( HtmlDocType.Html401Strict ): break;
+                    case ( HtmlDocType.Html401Strict ): docTypeText = "<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01//EN\"\r\n \"http://www.w3.org/TR/html4/strict.dtd\">"; break;
                     case ( HtmlDocType.Html401Trans ): docTypeText = "<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\"\r\n \"http://www.w3.org/TR/html4/loose.dtd\">"; break;
                     case ( HtmlDocType.Html5 ): docTypeText = "<!DOCTYPE html>"; break;
                     default: throw new ArgumentOutOfRangeException( "Doc Type is invalid: " + value );
@@ -179,8 +177,8 @@ namespace Calravex.Utils.Text.HtmlBuilder {
                 bldr.AppendLine( styleDefinition.ToString() );
             }
 
-            // Passed as plain content, so LINQ to XML escapes characters such as ">" in selectors
-            // when rendering.
+            // Passed as plain content; a style tag writes it unescaped, so selectors such as ">"
+            // stay as they are.
             var styledocHtmlTag = new HtmlTag( "style" , bldr.ToString() );
             styledocHtmlTag.SetAttribute( "type" , "text/css" );
             Head.AddTag( styledocHtmlTag );
@@ -272,9 +270,8 @@ namespace Calravex.Utils.Text.HtmlBuilder {
         }
 
         public HtmlTag CreateStyleSection( string styleDefinition ) {
-            // Encoded here, then escaped again by XElement on output, so entities in the CSS
-            // appear doubled.
-            var styleTag = new HtmlTag( "style", styleDefinition.EncodeHtml() );
+            // Written unescaped, as HTML reads a style element's content as raw text.
+            var styleTag = new HtmlTag( "style", styleDefinition );
             styleTag.SetAttribute( "type", "text/css" );
 
             return styleTag;
@@ -333,16 +330,15 @@ namespace Calravex.Utils.Text.HtmlBuilder {
 
         public void SetMetaTag( string name, string value ) {
             var attribute = new HtmlAttribute { Name = "name", Value = name };
-            // Searches direct children of the root only, while new meta tags go into head, so an
-            // existing head meta is not found and a duplicate is added.
-            var meta = HtmlRoot.GetElement( "meta", attribute );
+            // Searches head, where new meta tags go, so a second call for a name changes its tag.
+            var meta = Head.GetElement( "meta", attribute );
 
             if ( meta == null ) {
                 meta = Head.AddNewTag( "meta" );
             }
 
             meta.SetAttribute( "name", name );
-            meta.SetAttribute( "value", value );
+            meta.SetAttribute( "content", value );
         }
 
         public string ToHtml( bool onlyBodyContent = false ) {
@@ -353,11 +349,9 @@ namespace Calravex.Utils.Text.HtmlBuilder {
                 // Throws when no body exists, since GetElement returns null here.
                 xElement.Add( HtmlRoot.GetElement( "body" ).ChildsToXElements().ToArray() );
                 xDocument.Add( xElement );
-                // The wrapper div lets several body children become one XML root; its text,
-                // including the CRLF newlines XDocument.ToString produces, is cut off again.
-                return xDocument.ToString()
-                    .RemoveFromBegin( "<div>\r\n" )
-                    .RemoveFromEnd( "\r\n</div>" );
+                // The wrapper div holds the body's children; each of them is written on its own
+                // line, without the wrapper.
+                return string.Join( Environment.NewLine, xElement.Nodes() );
             }
             else {
                 xDocument.Add( HtmlRoot.ToXElement() );

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 
 namespace Calravex.Utils.Text.HtmlBuilder {
@@ -16,6 +17,10 @@ namespace Calravex.Utils.Text.HtmlBuilder {
 
         private List<HtmlAttribute> attributes = new List<HtmlAttribute>();
         private List<HtmlTag> elements = new List<HtmlTag>();
+
+        // HTML's void elements, the only ones written without an end tag: HTML reads any other
+        // self-closed tag, e.g. "<title />", as an opening tag only.
+        private static readonly string[] voidElements = { "area", "base", "br", "col", "embed", "hr", "img", "input", "link", "meta", "param", "source", "track", "wbr" };
 
         #endregion Fields
 
@@ -132,12 +137,12 @@ namespace Calravex.Utils.Text.HtmlBuilder {
         }
 
         /// <summary>
-        /// Converts all childs (not this) to an IEnumerable of XElements.
+        /// Converts all childs (not this) to an IEnumerable of XElements, and text childs to XText.
         /// </summary>
-        public IEnumerable<XElement> ChildsToXElements() {
-            var xElements = new List<XElement>();
+        public IEnumerable<XNode> ChildsToXElements() {
+            var xElements = new List<XNode>();
             foreach ( var htmlTag in elements ) {
-                xElements.Add( htmlTag.ToXElement() );
+                xElements.Add( htmlTag.TagName != string.Empty ? htmlTag.ToXElement() : (XNode)new XText( htmlTag.Content ) );
             }
             return xElements;
         }
@@ -234,6 +239,10 @@ namespace Calravex.Utils.Text.HtmlBuilder {
 
             addChildrenToXElement( xElement );
 
+            if ( xElement.IsEmpty && !voidElements.Contains( TagName ) ) {
+                xElement.Add( string.Empty );
+            }
+
             return xElement;
         }
 
@@ -268,7 +277,8 @@ namespace Calravex.Utils.Text.HtmlBuilder {
 
         private void addContentToXElement( XElement xElement ) {
             if ( !string.IsNullOrEmpty( Content ) ) {
-                xElement.Add( Content );
+                // HTML reads a style element's content as raw text and decodes no entities in it.
+                xElement.Add( TagName == "style" ? new RawText( Content ) : (object)Content );
             }
         }
 
@@ -297,5 +307,16 @@ namespace Calravex.Utils.Text.HtmlBuilder {
         }
 
         #endregion Private Methods
+
+        /// <summary>
+        /// Text that is written as it is, without escaping.
+        /// </summary>
+        private class RawText : XText {
+            public RawText( string text ) : base( text ) { }
+
+            public override void WriteTo( XmlWriter writer ) {
+                writer.WriteRaw( Value );
+            }
+        }
     }
 }
