@@ -203,7 +203,7 @@ namespace Aufgaben.Tests
         public void LoggerKeepsEveryLineOfSeveralThreadsAndWritesAgainAfterAFailedWrite()
         {
             var logger = Logger.Instance;
-            var (oldFile, oldAutopurge) = (logger.LogFileName, logger.Autopurge);
+            var (oldFile, oldAutopurge, oldLevel) = (logger.LogFileName, logger.Autopurge, logger.LoggingLevel);
             var logFile = FileIn("threads.log");
             string WaitFor(string text)
             {
@@ -220,6 +220,7 @@ namespace Aufgaben.Tests
             try
             {
                 logger.Autopurge = false;
+                logger.LoggingLevel = Logger.LogLevel.Warn;
                 logger.LogFileName = logFile;
                 var start = new Barrier(8);
                 var threads = Enumerable.Range(0, 8).Select(_ => new Thread(() =>
@@ -250,6 +251,7 @@ namespace Aufgaben.Tests
             {
                 logger.LogFileName = oldFile;
                 logger.Autopurge = oldAutopurge;
+                logger.LoggingLevel = oldLevel;
             }
         }
 
