@@ -67,7 +67,10 @@ namespace Aufgaben
                         Application.ThreadException += GlobalExceptionHandler.Application_ThreadException;
                         // Must run before the first window is created, otherwise WinForms throws.
                         Application.SetCompatibleTextRenderingDefault(false);
-                        Application.Run(new AufgabenTrayFormView());
+                        var trayForm = new AufgabenTrayFormView();
+                        // An update installed from the start (a downloaded one found in the temp
+                        // folder) has already closed the tray form, and with it the program.
+                        if (!trayForm.IsDisposed) Application.Run(trayForm);
                     }
                 }
                 else
