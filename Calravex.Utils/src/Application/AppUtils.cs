@@ -61,11 +61,11 @@ namespace Calravex.Utils.Application
         /// <returns>Build-Datum</returns>
         public static DateTime GetBuildDate()
         {
-            string headerString = GetApplicationExePath();
+            string exePath = GetApplicationExePath();
 
             //Lese aus dem PE-Header die Informationen über das Erstelldatum
             byte[] b = new byte[2048];
-            using (FileStream fileStream = new FileStream(headerString, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStream = new FileStream(exePath, FileMode.Open, FileAccess.Read))
             {
                 fileStream.Read(b, 0, 2048);
             }

@@ -53,7 +53,7 @@ namespace Calravex.Utils.Filesystem
         /// <summary>
         /// With several subscribers, the cancelSearch value from the last handler is the one kept.
         /// </summary>
-        public delegate void FileFoundHandler(FileItem fileName, out bool cancelSearch);
+        public delegate void FileFoundHandler(FileItem fileItem, out bool cancelSearch);
 
         public delegate void FolderChangedHandler(string folderName, out bool cancelSearch);
 

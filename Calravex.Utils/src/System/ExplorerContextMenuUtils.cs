@@ -7,10 +7,10 @@ namespace Calravex.Utils.System {
             extentionKey.Close();
             // Creates FileType\Shell\action\Command whose default value is the command line
             // Explorer runs.
-            var iconKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey( string.Format( @"{0}\Shell\{1}\Command", fileTypeName, actionName ) );
-            iconKey.SetValue( "", command );
-            iconKey.Flush();
-            iconKey.Close();
+            var commandKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey( string.Format( @"{0}\Shell\{1}\Command", fileTypeName, actionName ) );
+            commandKey.SetValue( "", command );
+            commandKey.Flush();
+            commandKey.Close();
         }
     }
 }

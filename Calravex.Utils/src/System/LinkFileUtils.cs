@@ -37,8 +37,8 @@ namespace Calravex.Utils.System {
             return shortcut.TargetPath + " " + shortcut.Arguments;
         }
 
-        public void CreateUrlFile( string appPath, string urlFileName ) {
-            CreateUrlFileInternal( appPath, urlFileName );
+        public void CreateUrlFile( string url, string urlFileName ) {
+            CreateUrlFileInternal( url, urlFileName );
         }
 
         public void CreateUrlFileToApplication( string appPath, string urlFileName ) {

@@ -20,16 +20,16 @@ namespace Calravex.Utils.System {
         /// </summary>
         public static bool IsNTPasswordValid(string username, string password) => IsNTPasswordValid(username, password, string.Empty);
         public static bool IsNTPasswordValid(string username, string password, string domain) {
-            global::System.IntPtr adminToken = global::System.IntPtr.Zero;
+            global::System.IntPtr userToken = global::System.IntPtr.Zero;
 
             // The return value is ignored. Success is judged by whether a token handle was
             // written. Provider 0 selects the default logon provider.
-            LogonUser(username, domain, password, LogonType.LOGON32_LOGON_INTERACTIVE, 0, ref adminToken);
+            LogonUser(username, domain, password, LogonType.LOGON32_LOGON_INTERACTIVE, 0, ref userToken);
             // Closing the handle leaves the local value unchanged, so the check below still sees
             // it.
-            CloseHandle(adminToken);
+            CloseHandle(userToken);
 
-            return adminToken.ToInt32() != 0;
+            return userToken.ToInt32() != 0;
         }
 
         /// <summary>

@@ -290,13 +290,13 @@ namespace Calravex.Utils.Text.HtmlBuilder {
             return htmlTable;
         }
 
-        public HtmlTag CreateTableDataRow( params string[] headerCellContents ) {
-            var tableHeader = new HtmlTag( "tr" );
-            foreach ( var headerCellContent in headerCellContents ) {
-                tableHeader.AddNewTag( "td", headerCellContent );
+        public HtmlTag CreateTableDataRow( params string[] cellContents ) {
+            var tableRow = new HtmlTag( "tr" );
+            foreach ( var cellContent in cellContents ) {
+                tableRow.AddNewTag( "td", cellContent );
             }
 
-            return tableHeader;
+            return tableRow;
         }
 
         public HtmlTag CreateTableHeaderRow( params string[] headerCellContents ) {
