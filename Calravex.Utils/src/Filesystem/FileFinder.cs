@@ -130,13 +130,13 @@ namespace Calravex.Utils.Filesystem
                 if (Filter.Contains(";"))
                 {
                     string[] filterSplit = Filter.Split(';');
-                    List<string> stuff = new List<string>();
+                    List<string> foundFiles = new List<string>();
                     foreach (string filter in filterSplit)
                     {
-                        stuff.AddRange(Directory.GetFiles(Root, filter));
+                        foundFiles.AddRange(Directory.GetFiles(Root, filter));
                         if (doCancelSearch) return;
                     }
-                    Files = stuff.ToArray();
+                    Files = foundFiles.ToArray();
                 }
                 else
                 {
