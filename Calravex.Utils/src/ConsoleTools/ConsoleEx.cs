@@ -311,9 +311,8 @@ namespace Calravex.Utils.ConsoleTools
             while (sw.Elapsed.TotalSeconds < waitTimeInSeconds)
             {
                 var remainingTime = TimeSpan.FromSeconds(waitTimeInSeconds).Subtract(sw.Elapsed);
-                // ToInt(false) is passed straight to the int cast; rounding behaviour comes from
-                // that extension.
-                var remainingSeconds = (int)remainingTime.TotalSeconds.ToInt(false);
+                // ToInt(false) rounds to the nearest whole second, halves away from zero.
+                var remainingSeconds = remainingTime.TotalSeconds.ToInt(false);
                 var outStr = string.Format("  Waiting {0} seconds...", remainingSeconds);
 
                 // Output auffuellen

@@ -52,12 +52,12 @@ namespace Calravex.Utils.Filesystem
                 {
                     // Dividing by 0x100 and masking is a right shift by 8. The low byte XOR the
                     // data byte selects the table entry.
-                    Value = (((Value & 0xffffff00) / 0x100) & 0x00ffffff) ^ this.pTable[(((byte)Value ^ (byte)(bContent[i])) & 0xff)];
+                    Value = (((Value & 0xffffff00) / 0x100) & 0x00ffffff) ^ this.pTable[(((byte)Value ^ bContent[i]) & 0xff)];
                 }
                 fileLength -= bufferSize;
             }
             fs.Close();
-            Value = (long)(~Value & 0xffffffff);
+            Value = ~Value & 0xffffffff;
             return (UInt32)Value;
         }
     }

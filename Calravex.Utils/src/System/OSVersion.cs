@@ -213,8 +213,6 @@ namespace Calravex.Utils.System {
             // A fresh struct means no values from an earlier call survive.
             osVersionInfo = new OSVERSIONINFOEX();
 
-            OperatingSystem osVersion = Environment.OSVersion;
-
             // GetVersionEx reads this size to tell which structure it was given. It must be set
             // before the call.
             osVersionInfo.dwOSVersionInfoSize = global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(OSVERSIONINFOEX));

@@ -97,7 +97,7 @@ namespace Calravex.Utils.Application.AppStatistics
             try
             {
                 // The return code is ignored, and the temporary file is deleted after the call.
-                int res = URLDownloadToFile(null, urlText, responseFileName, 0, IntPtr.Zero);
+                URLDownloadToFile(null, urlText, responseFileName, 0, IntPtr.Zero);
             }
             catch (Exception ex)
             {
