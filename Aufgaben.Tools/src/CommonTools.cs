@@ -16,8 +16,7 @@ namespace Aufgaben.Tools
         /// </summary>
         public static string GetAppDataPath()
         {
-            string aufgabenPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Calravex\\Aufgaben");
-            return aufgabenPath;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Calravex\\Aufgaben");
         }
 
         public static string GetApplicationExeName()
