@@ -36,12 +36,12 @@ namespace Aufgaben.Tools {
                     dialog.Title = title;
                 else dialog.Title = "Verzeichnis wählen...";
 
-                var flag = dialog.ShowDialog() == DialogResult.OK;
+                var folderSelected = dialog.ShowDialog() == DialogResult.OK;
 
                 // GetDirectoryName strips the placeholder name. Cancelling empties SelectedFolder,
                 // so the next call starts without an initial directory.
-                SelectedFolder = flag ? Path.GetDirectoryName(dialog.FileName) : string.Empty;
-                return flag;
+                SelectedFolder = folderSelected ? Path.GetDirectoryName(dialog.FileName) : string.Empty;
+                return folderSelected;
             }
         }
     }
