@@ -61,15 +61,15 @@ namespace Aufgaben.Tools
             { }
         }
 
-        public bool KeyExists(string value)
+        public bool KeyExists(string keyName)
         {
-            return items.ContainsKey(value);
+            return items.ContainsKey(keyName);
         }
 
-        public string ReadValue(string value)
+        public string ReadValue(string keyName)
         {
-            if (items.ContainsKey(value))
-                return items[value];
+            if (items.ContainsKey(keyName))
+                return items[keyName];
             return "";
         }
 
