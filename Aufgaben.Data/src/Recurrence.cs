@@ -137,8 +137,7 @@ namespace Aufgaben.Data
 			{
 				referenzDate = new DateTime(referenzDate.Year, referenzDate.Month, i);
 
-				var match = MatchesSpecialRecurrenceDay(referenzDate, day);
-				if (match)
+				if (MatchesSpecialRecurrenceDay(referenzDate, day))
 				{
 					counter++;
 					if (counter == 2)
@@ -165,8 +164,7 @@ namespace Aufgaben.Data
 			{
 				referenzDate = new DateTime(referenzDate.Year, referenzDate.Month, i);
 
-				var match = MatchesSpecialRecurrenceDay(referenzDate, day);
-				if (match)
+				if (MatchesSpecialRecurrenceDay(referenzDate, day))
 				{
 					newDate = referenzDate.Add(originalDate.TimeOfDay);
 					break;
@@ -244,8 +242,7 @@ namespace Aufgaben.Data
 			{
 				referenzDate = new DateTime(referenzDate.Year, referenzDate.Month, i);
 
-				var match = MatchesSpecialRecurrenceDay(referenzDate, day);
-				if (match)
+				if (MatchesSpecialRecurrenceDay(referenzDate, day))
 				{
 					counter++;
 					if (counter == index)
@@ -750,8 +747,7 @@ namespace Aufgaben.Data
 				// Sunday at 0.
 				weekdayNames.Add(WeekDayNames[(int) weekday]);
 			}
-			var s = string.Join(", ", weekdayNames);
-			return s;
+			return string.Join(", ", weekdayNames);
 		}
 	}
 }

@@ -53,9 +53,7 @@ namespace Aufgaben.Data
 				var reader = new XmlSerializer(typeof(Releasedata));
 				using (var file = new StreamReader(fileName))
 				{
-					var data = (Releasedata) reader.Deserialize(file);
-
-					_instance = data;
+					_instance = (Releasedata) reader.Deserialize(file);
 				}
 			}
 			else

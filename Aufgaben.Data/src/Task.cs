@@ -473,8 +473,7 @@ namespace Aufgaben.Data
         {
             foreach (Link link in taskLinks)
             {
-                Link copiedLink = link.Copy();
-                Links.Add(copiedLink);
+                Links.Add(link.Copy());
             }
         }
 

@@ -140,8 +140,7 @@ namespace Aufgaben.Data
 			var beginDate = now ?? DateTime.Now;
 			// Tasks without a due date are never active, and the begin date is compared to the
 			// current time, not the date.
-			List<Task> active = Tasks.FindAll(t => (t.BeginDate <= beginDate) && (t.DueDate.Date != DateTime.MaxValue.Date));
-			return active;
+			return Tasks.FindAll(t => (t.BeginDate <= beginDate) && (t.DueDate.Date != DateTime.MaxValue.Date));
 		}
 
 		public static IEnumerable<Task> GetDueTasks(bool includeTasksWithAlert = true)
@@ -221,8 +220,7 @@ namespace Aufgaben.Data
 
 		public static Task GetTaskByTaskId(int taskId)
 		{
-			Task found = Tasks.Find(t => (t.TaskID == taskId));
-			return found;
+			return Tasks.Find(t => (t.TaskID == taskId));
 		}
 
 		public static void LoadTasks()

@@ -74,8 +74,7 @@ namespace Aufgaben.Data
 
             // Decodes with the same encoding used to write, so a preamble written by the writer
             // stays in the string.
-            var xmlAsString = encoding.GetString(memoryStream.ToArray());
-            return xmlAsString;
+            return encoding.GetString(memoryStream.ToArray());
         }
 
         private static bool shouldRetry(IOException e)
