@@ -653,7 +653,7 @@ namespace Aufgaben.Data
 
 		private static bool MatchesSpecialRecurrenceDay(DateTime date, SpecialRecurrenceDays day)
 		{
-			if ((byte) day == (byte) SpecialRecurrenceDays.Workday)
+			if (day == SpecialRecurrenceDays.Workday)
 			{
 				return date.IsWeekend() == false;
 			}
@@ -661,7 +661,7 @@ namespace Aufgaben.Data
 			{
 				return date.IsWeekend();
 			}
-			if ((byte) day >= 2)
+			if (day >= SpecialRecurrenceDays.Monday)
 			{
 				return getDayOfWeekFromSpecialReccurrenceDay(day).Equals(date.DayOfWeek);
 			}
