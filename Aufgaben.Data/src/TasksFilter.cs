@@ -63,11 +63,11 @@ namespace Aufgaben.Data
             // keeps all tasks.
             if (Category == "(keine)")
             {
-                FilteredList = FilteredList.FindAll(new Predicate<Task>((Task t) => { return t.Cathegory == string.Empty; }));
+                FilteredList = FilteredList.FindAll((Task t) => { return t.Cathegory == string.Empty; });
             }
             else if (!string.IsNullOrWhiteSpace(Category))
             {
-                FilteredList = FilteredList.FindAll(new Predicate<Task>((Task t) => { return t.Cathegory == Category; }));
+                FilteredList = FilteredList.FindAll((Task t) => { return t.Cathegory == Category; });
             }
         }
 
@@ -77,7 +77,7 @@ namespace Aufgaben.Data
             {
                 // With SearchBemerkungen set, a match in Details also counts; otherwise only Title
                 // is searched.
-                FilteredList = SearchBemerkungen ? FilteredList.FindAll(new Predicate<Task>((Task t) => { return t.Title.ContainsInvariant(FilterText) || t.Details.ContainsInvariant(FilterText); })) : FilteredList.FindAll(new Predicate<Task>((Task t) => { return t.Title.ContainsInvariant(FilterText); }));
+                FilteredList = SearchBemerkungen ? FilteredList.FindAll((Task t) => { return t.Title.ContainsInvariant(FilterText) || t.Details.ContainsInvariant(FilterText); }) : FilteredList.FindAll((Task t) => { return t.Title.ContainsInvariant(FilterText); });
             }
         }
 
@@ -103,7 +103,7 @@ namespace Aufgaben.Data
             {
                 // Appends to the period result, so a task can appear twice if it also passed the
                 // period test.
-                FilteredList.AddRange(TasksController.Tasks.FindAll(new Predicate<Task>((Task t) => { return t.DueDate.Date == DateTime.MaxValue.Date; })));
+                FilteredList.AddRange(TasksController.Tasks.FindAll((Task t) => { return t.DueDate.Date == DateTime.MaxValue.Date; }));
             }
         }
 
@@ -137,12 +137,12 @@ namespace Aufgaben.Data
 
         private List<Task> getTasksForSelectedPeriod()
         {
-            List<Task> result = TasksController.Tasks.FindAll(new Predicate<Task>((Task t) =>
+            List<Task> result = TasksController.Tasks.FindAll((Task t) =>
             {
                 // GetSelectedViewPeriod is evaluated again for every task; it depends only on
                 // properties, so the bound stays the same during one filter run.
                 return t.DueDate.Date < GetSelectedViewPeriod();
-            }));
+            });
             if (ShowAlwaysActiveTasks)
             {
                 // Always-active tasks due on or after the bound are added here; ones due before it
