@@ -573,13 +573,13 @@ namespace Aufgaben.Data
 		private static DateTime getNextDayInNextMonth(DateTime originalDate, List<int> daysInMonth, int interval)
 		{
 			DateTime newDate;
-			var firstOrDefault = daysInMonth.Min();
+			var smallestDay = daysInMonth.Min();
 			var nextMonth = originalDate.FirstDayInMonth().AddMonths(interval);
 			var daysInNextMonth = nextMonth.DaysInMonth();
 
-			if (firstOrDefault <= daysInNextMonth)
+			if (smallestDay <= daysInNextMonth)
 			{
-				newDate = nextMonth.ChangeDay(firstOrDefault).CutSeconds();
+				newDate = nextMonth.ChangeDay(smallestDay).CutSeconds();
 			}
 			else
 			{

@@ -70,13 +70,13 @@ namespace Aufgaben.Data
 			settings.NewLineHandling = NewLineHandling.Entitize;
 			settings.Indent = true;
 
-			var deserializer = new XmlSerializer(typeof(Releasedata));
+			var serializer = new XmlSerializer(typeof(Releasedata));
 
 			// Creates the program folder if it is missing, so writing never fails for that reason.
 			Directory.CreateDirectory(Path.GetDirectoryName(fileName));
 			using (var writer = XmlWriter.Create(fileName, settings))
 			{
-				deserializer.Serialize(writer, _instance);
+				serializer.Serialize(writer, _instance);
 			}
 		}
 	}

@@ -604,7 +604,7 @@ public class Settings
 
     private void RunAsAdminAndSetStartOnWindowsStartupAsAdmin(bool startOnWindowsStartup)
     {
-        var os = new ProcessStartInfo(Application.ExecutablePath,
+        var startInfo = new ProcessStartInfo(Application.ExecutablePath,
             string.Format("SetWindowsStartUp={0}",
                 startOnWindowsStartup))
         {
@@ -613,7 +613,7 @@ public class Settings
 
         try
         {
-            Process.Start(os);
+            Process.Start(startInfo);
         }
         catch (System.ComponentModel.Win32Exception ex)
         {

@@ -57,7 +57,7 @@ namespace Aufgaben.Data
             // The writer is never flushed, so the stream may not yet hold all written bytes when
             // ToArray is read.
             var memoryStream = new MemoryStream();
-            var XmlWriter = System.Xml.XmlWriter.Create(memoryStream, settings);
+            var xmlWriter = XmlWriter.Create(memoryStream, settings);
 
             if (removeNamespace)
             {
@@ -65,11 +65,11 @@ namespace Aufgaben.Data
                 // An empty prefix and namespace stop the xsi and xsd declarations from being
                 // written on the root element.
                 ns.Add("", "");
-                ser.Serialize(XmlWriter, XMLObj, ns);
+                ser.Serialize(xmlWriter, XMLObj, ns);
             }
             else
             {
-                ser.Serialize(XmlWriter, XMLObj);
+                ser.Serialize(xmlWriter, XMLObj);
             }
 
             // Decodes with the same encoding used to write, so a preamble written by the writer
