@@ -213,7 +213,7 @@ public class Settings
     {
         Kategorien = new List<string>();
         ColumnData = new ColumnsData();
-        CurrentSortColumn = 7;
+        CurrentSortColumn = (int)TaskColumn.ColumnDue;
         ColumnData = new ColumnsData();
         ViewDaysValue = 1;
         AutocleanDoneTasksDays = 30;
