@@ -62,7 +62,7 @@ public class UpdateCheck
 
         backgroundWorkerDownloadUpdateInfo = new BackgroundWorker();
         backgroundWorkerDownloadUpdateInfo.RunWorkerCompleted +=
-            BackgroundWorkerDownloadUpdateInfoRunWorkerDownloadUpdateInfoCompleted;
+            BackgroundWorkerDownloadUpdateInfoRunWorkerCompleted;
         backgroundWorkerDownloadUpdateInfo.DoWork += BackgroundWorkerDownloadUpdateInfoDoWork;
         backgroundWorkerDownloadUpdateInfo.RunWorkerAsync();
     }
@@ -112,7 +112,7 @@ public class UpdateCheck
         downloadUpdateInfoFile();
     }
 
-    private void BackgroundWorkerDownloadUpdateInfoRunWorkerDownloadUpdateInfoCompleted(object sender,
+    private void BackgroundWorkerDownloadUpdateInfoRunWorkerCompleted(object sender,
         RunWorkerCompletedEventArgs e)
     {
         if (File.Exists(localUpdateInfoPath))
