@@ -124,9 +124,9 @@ public class UpdateCheck
     {
         try
         {
-            var xml = XmlStorage.DeserializeFromXMLFile<ReleaseInfo>(updateInfoFileName);
-            if (CommonTools.GetFileVersion(CommonTools.GetApplicationExeName()) < xml.VersionNumber.ToVersion() &&
-                !IgnoreThisVersion(xml.VersionNumber))
+            var versionInfo = XmlStorage.DeserializeFromXMLFile<ReleaseInfo>(updateInfoFileName);
+            if (CommonTools.GetFileVersion(CommonTools.GetApplicationExeName()) < versionInfo.VersionNumber.ToVersion() &&
+                !IgnoreThisVersion(versionInfo.VersionNumber))
             {
                 backgroundWorkerDownloadUpdateExe = new BackgroundWorker();
                 backgroundWorkerDownloadUpdateExe.DoWork += backgroundWorkerDownloadUpdateExe_DoWork;
@@ -259,7 +259,7 @@ public class UpdateCheck
             strb.Replace("{DownloadSize}", $"{versionInfo.UpdateSize / Math.Pow(1024, 2):0.##} MB");
             strb.Replace("{Neuerungen}", versionInfo.ReleaseNotes);
 
-            var updateInfoPath = Path.Combine(Path.GetTempPath(), "aufgaben_update", "Aufgaben Update.exe");
+            var updaterPath = Path.Combine(Path.GetTempPath(), "aufgaben_update", "Aufgaben Update.exe");
 
             if (IgnoreThisVersion(versionInfo.VersionNumber) ||
                 versionInfo.VersionNumber.ToVersion() <= CommonTools.GetFileVersion(CommonTools.GetApplicationExeName()))
@@ -285,11 +285,11 @@ public class UpdateCheck
                 }
             }
 
-            if (File.Exists(updateInfoPath))
+            if (File.Exists(updaterPath))
             {
                 using (var p = new Process())
                 {
-                    p.StartInfo.FileName = updateInfoPath;
+                    p.StartInfo.FileName = updaterPath;
                     p.StartInfo.Arguments = "\"" + Application.StartupPath + "\"";
 
                     if (!IsUserAnAdmin() &&
@@ -304,7 +304,7 @@ public class UpdateCheck
                     {
                         foreach (var file in new[] { "updater.exe", "Aufgaben.Tools.dll", "Calravex.Utils.dll", "Aufgaben.Data.dll" })
                         {
-                            var copy = file == "updater.exe" ? updateInfoPath : Path.Combine(Path.GetTempPath(), "aufgaben_update", file);
+                            var copy = file == "updater.exe" ? updaterPath : Path.Combine(Path.GetTempPath(), "aufgaben_update", file);
                             copies.Add(new FileStream(copy, FileMode.Open, FileAccess.Read, FileShare.Read));
                             if (!File.ReadAllBytes(copy).SequenceEqual(File.ReadAllBytes(Path.Combine(Application.StartupPath, file))))
                                 return false;
