@@ -231,8 +231,7 @@ public class UpdateCheck
 
     private bool startUpdaterProcess()
     {
-        var now = DateTime.Now;
-        var difference = now.Subtract(Settings.Instance.LastUpdateInfoShown);
+        var difference = DateTime.Now.Subtract(Settings.Instance.LastUpdateInfoShown);
         if (difference.TotalMinutes < 10) return false;
 
         using (var reader =
