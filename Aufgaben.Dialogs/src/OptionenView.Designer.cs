@@ -85,7 +85,7 @@ namespace Aufgaben.Dialogs
       this.groupBoxKlebezettelImport = new System.Windows.Forms.GroupBox();
       this.labelKlebezettelImportInfo = new System.Windows.Forms.Label();
       this.buttonKlebezettelImport = new System.Windows.Forms.Button();
-      this.groupBoxBackup = new System.Windows.Forms.GroupBox();
+      this.groupBoxMoveData = new System.Windows.Forms.GroupBox();
       this.labelPortableVersion = new System.Windows.Forms.Label();
       this.labelDatenPfad = new System.Windows.Forms.Label();
       this.buttonMoveData = new System.Windows.Forms.Button();
@@ -117,7 +117,7 @@ namespace Aufgaben.Dialogs
       ((System.ComponentModel.ISupportInitialize)(this.numericUpDownAlarmSnoozeTime)).BeginInit();
       this.TabPageData.SuspendLayout();
       this.groupBoxKlebezettelImport.SuspendLayout();
-      this.groupBoxBackup.SuspendLayout();
+      this.groupBoxMoveData.SuspendLayout();
       this.groupBoxDaten.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.numericUpDownDeleteOldTasksDays)).BeginInit();
       this.SuspendLayout();
@@ -902,7 +902,7 @@ namespace Aufgaben.Dialogs
       this.TabPageData.Controls.Add(this.buttonBackupNow);
       this.TabPageData.Controls.Add(this.buttonRestore);
       this.TabPageData.Controls.Add(this.groupBoxKlebezettelImport);
-      this.TabPageData.Controls.Add(this.groupBoxBackup);
+      this.TabPageData.Controls.Add(this.groupBoxMoveData);
       this.TabPageData.Controls.Add(this.groupBoxDaten);
       this.TabPageData.Location = new System.Drawing.Point(4, 22);
       this.TabPageData.Name = "TabPageData";
@@ -966,17 +966,17 @@ namespace Aufgaben.Dialogs
       this.buttonKlebezettelImport.UseVisualStyleBackColor = true;
       this.buttonKlebezettelImport.Click += new System.EventHandler(this.buttonKlebezettelImport_Click);
       // 
-      // groupBoxBackup
+      // groupBoxMoveData
       // 
-      this.groupBoxBackup.Controls.Add(this.labelPortableVersion);
-      this.groupBoxBackup.Controls.Add(this.labelDatenPfad);
-      this.groupBoxBackup.Controls.Add(this.buttonMoveData);
-      this.groupBoxBackup.Location = new System.Drawing.Point(6, 79);
-      this.groupBoxBackup.Name = "groupBoxBackup";
-      this.groupBoxBackup.Size = new System.Drawing.Size(431, 110);
-      this.groupBoxBackup.TabIndex = 2;
-      this.groupBoxBackup.TabStop = false;
-      this.groupBoxBackup.Text = "Daten verschieben";
+      this.groupBoxMoveData.Controls.Add(this.labelPortableVersion);
+      this.groupBoxMoveData.Controls.Add(this.labelDatenPfad);
+      this.groupBoxMoveData.Controls.Add(this.buttonMoveData);
+      this.groupBoxMoveData.Location = new System.Drawing.Point(6, 79);
+      this.groupBoxMoveData.Name = "groupBoxMoveData";
+      this.groupBoxMoveData.Size = new System.Drawing.Size(431, 110);
+      this.groupBoxMoveData.TabIndex = 2;
+      this.groupBoxMoveData.TabStop = false;
+      this.groupBoxMoveData.Text = "Daten verschieben";
       // 
       // labelPortableVersion
       // 
@@ -1006,7 +1006,7 @@ namespace Aufgaben.Dialogs
       this.buttonMoveData.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       this.toolTip1.SetToolTip(this.buttonMoveData, "Wenn Sie die Daten von Aufgaben in einem anderen Verzeichnis ablegen möchten, \r\ndann können Sie das über diese Schaltfläche erledigen.");
       this.buttonMoveData.UseVisualStyleBackColor = true;
-      this.buttonMoveData.Click += new System.EventHandler(this.buttonBackupData_Click);
+      this.buttonMoveData.Click += new System.EventHandler(this.buttonMoveData_Click);
       // 
       // groupBoxDaten
       // 
@@ -1169,7 +1169,7 @@ namespace Aufgaben.Dialogs
       this.TabPageData.ResumeLayout(false);
       this.groupBoxKlebezettelImport.ResumeLayout(false);
       this.groupBoxKlebezettelImport.PerformLayout();
-      this.groupBoxBackup.ResumeLayout(false);
+      this.groupBoxMoveData.ResumeLayout(false);
       this.groupBoxDaten.ResumeLayout(false);
       this.groupBoxDaten.PerformLayout();
       ((System.ComponentModel.ISupportInitialize)(this.numericUpDownDeleteOldTasksDays)).EndInit();
@@ -1190,7 +1190,7 @@ namespace Aufgaben.Dialogs
     private System.Windows.Forms.Label labelMinutes;
     private System.Windows.Forms.NumericUpDown numericUpDownTasksFlyout;
     private System.Windows.Forms.CheckBox checkBoxShowTasksFlyout;
-    private System.Windows.Forms.GroupBox groupBoxBackup;
+    private System.Windows.Forms.GroupBox groupBoxMoveData;
     private System.Windows.Forms.Button buttonMoveData;
     private System.Windows.Forms.GroupBox groupBoxStartup;
     private System.Windows.Forms.CheckBox checkBoxStartOnWindowsStart;

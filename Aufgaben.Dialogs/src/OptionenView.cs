@@ -46,10 +46,9 @@ namespace Aufgaben.Dialogs
     }
 
     /// <summary>
-    /// Wired to buttonMoveData. The label is refreshed because moving may have changed the data
-    /// path.
+    /// The label is refreshed because moving may have changed the data path.
     /// </summary>
-    private void buttonBackupData_Click(object sender, EventArgs e)
+    private void buttonMoveData_Click(object sender, EventArgs e)
     {
       Settings.MoveDataPath();
       labelDatenPfad.Text = "Datenverzeichnis: " + Settings.GetDataPath();
