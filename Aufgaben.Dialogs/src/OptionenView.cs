@@ -294,8 +294,7 @@ namespace Aufgaben.Dialogs
       if (settingsLoaded)
       {
         // SelectedItem is the boxed KeyValuePair taken from the bound list.
-        var kv = (KeyValuePair<string, AlertPosition>) comboBoxErinnerungsDialogPosition.SelectedItem;
-        Settings.Instance.AlertPosition = kv.Value;
+        Settings.Instance.AlertPosition = ((KeyValuePair<string, AlertPosition>) comboBoxErinnerungsDialogPosition.SelectedItem).Value;
         Settings.Save();
       }
     }
@@ -480,8 +479,7 @@ namespace Aufgaben.Dialogs
       // The match is by enum value, not by position, so the list order can change freely. If
       // nothing matches, FirstOrDefault returns a default pair with a null key, which equals none
       // of the entries.
-      var kv = erinnerungsDialogPositionen.FirstOrDefault(e => e.Value.Equals(Settings.Instance.AlertPosition));
-      comboBoxErinnerungsDialogPosition.SelectedItem = kv;
+      comboBoxErinnerungsDialogPosition.SelectedItem = erinnerungsDialogPositionen.FirstOrDefault(e => e.Value.Equals(Settings.Instance.AlertPosition));
       // A stored 0 counts as unset and keeps the designer default of 30 days. The control itself
       // accepts only 1 to 2000.
       if (Settings.Instance.AutocleanDoneTasksDays != 0)
