@@ -288,7 +288,7 @@ namespace Aufgaben.Geburtstagsliste
         {
             // Files written before versioning deserialize SettingsVersion as 0, so they pass this
             // check once. Afterwards the version is 2 and the upgrade is skipped.
-            if (SettingsVersion < 2)
+            if (SettingsVersion < NewSettingsVersion)
             {
                 SettingsVersion = NewSettingsVersion;
                 // Upgraded files have the list switched on, whatever value they held before.
