@@ -184,8 +184,7 @@ namespace Aufgaben.Geburtstagsliste
             foreach (var anniversary in list)
             {
                 sb.AppendLine("<tr>");
-                var strImage = getAnniveraryImageFileName(anniversary);
-                sb.AppendFormat("<td><image src=\"{0}\"></td>", strImage);
+                sb.AppendFormat("<td><image src=\"{0}\"></td>", getAnniveraryImageFileName(anniversary));
                 // Name and notes are inserted as they are, so markup characters in them become
                 // part of the HTML.
                 sb.AppendFormat("<td>{0}</td>", anniversary.Name);
