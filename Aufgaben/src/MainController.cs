@@ -347,10 +347,9 @@ namespace Aufgaben
             // Returns false when the flyout is turned off. Otherwise the elapsed minutes must
             // strictly exceed the interval, so with an interval of 30 a popup appears only after
             // more than 30 minutes.
-            bool timeToShowPopup = Settings.Instance.ShowTasksFlyout &&
-                                   timeSinceLastPopup.TotalMinutes >
-                                   Settings.Instance.ShowTasksFlyoutInterval;
-            return timeToShowPopup;
+            return Settings.Instance.ShowTasksFlyout &&
+                   timeSinceLastPopup.TotalMinutes >
+                   Settings.Instance.ShowTasksFlyoutInterval;
         }
 
         /// <summary>
