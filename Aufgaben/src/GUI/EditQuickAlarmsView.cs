@@ -147,7 +147,7 @@ namespace Aufgaben.GUI
           currentQuickAlarmTemplate = quickAlarmTemplate;
           textBoxTitel.Text = currentQuickAlarmTemplate.Title;
           // NumericUpDown throws ArgumentOutOfRangeException for values outside 1..1000000.
-          numericUpDownValue.Value = (decimal)currentQuickAlarmTemplate.Value;
+          numericUpDownValue.Value = currentQuickAlarmTemplate.Value;
           // Matched by Name, not by instance, against the combo box's own unit objects.
           comboBoxUnit.SelectedItem = units.FirstOrDefault(u => u.Name.Equals(quickAlarmTemplate.Unit.Name));
           numericUpDownBeginMinutesBefore.Value = currentQuickAlarmTemplate.BeginBeforeMinutes;
