@@ -270,28 +270,28 @@ namespace Aufgaben
 			// Starts the search two months back, so the begin date can lie in the past rather than
 			// always being the next occurrence.
 			task.BeginDate = Recurrence.CalculateNext(DateTime.Now.Date.AddMonths(-2), task.RecurrenceData, false);
-			task.DueDate = task.BeginDate.Add(new TimeSpan(23, 59, 00));
+			task.DueDate = task.BeginDate.Add(ApplicationConstants.END_OF_DAY);
 		}
 
 		private static void postAbheften()
 		{
 			var task = CreateSimpleTestTask("Post abheften", "Büro");
 			task.BeginDate = DateTime.Today.AddDays(-1);
-			task.DueDate = task.BeginDate.Add(new TimeSpan(23, 59, 00));
+			task.DueDate = task.BeginDate.Add(ApplicationConstants.END_OF_DAY);
 		}
 
 		private static void robertAnrufen()
 		{
 			var task = CreateSimpleTestTask("Robert anrufen", "Anruf", 0);
 			task.BeginDate = DateTime.Today;
-			task.DueDate = DateTime.Today.Add(new TimeSpan(23, 59, 00));
+			task.DueDate = DateTime.Today.Add(ApplicationConstants.END_OF_DAY);
 		}
 
 		private static void spendeAnDenEntwicklerVonAufgabenUeberweisen()
 		{
 			var task = CreateSimpleTestTask("Spende an den Entwickler von Aufgaben überweisen", "Bank");
 			task.BeginDate = DateTime.Today.AddDays(-2);
-			task.DueDate = DateTime.Today.Add(new TimeSpan(23, 59, 00));
+			task.DueDate = DateTime.Today.Add(ApplicationConstants.END_OF_DAY);
 			task.Details = "Kontoinhaber Max Mustermann\r\n" +
 				"IBAN DE00 0000 0000 0000 0000 00\r\n" +
 				"BIC XXXXDEXXXXX\r\n" +
