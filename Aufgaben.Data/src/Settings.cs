@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
@@ -222,8 +223,11 @@ public class Settings
     ///<summary>
     ///Gibt den Datenpfad zurück, in welchem die Einstellungen abgelegt sind
     ///</summary>
+    [MethodImpl(MethodImplOptions.Synchronized)]
     public static string GetDataPath()
     {
+        // One thread at a time: Mono's registry can lose a key that two threads open at once, as
+        // the auto-backup worker and the start's saving of the settings do.
         using var regKey = Registry.CurrentUser.OpenSubKey("Software\\Calravex\\Aufgaben");
         // The portable version always keeps its data next to the executable; so does a run with a
         // debugger attached, unless the registry names another folder (a moved data folder).
