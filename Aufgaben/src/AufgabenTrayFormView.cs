@@ -75,6 +75,10 @@ namespace Aufgaben
 
             if (!LicenceController.CheckLicence()) Application.Exit();
 
+            // A run that only sets the autostart value ends without the program's work: under Mono,
+            // a backup or download still running at the exit is aborted and reports an error.
+            if (startedForRegChange) return;
+
             MainController.Initialize(this);
 
             // Enabled last, so no tick runs before the controllers are initialized.
